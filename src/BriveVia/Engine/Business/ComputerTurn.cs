@@ -9,6 +9,7 @@ namespace BriveVia.Engine.Business
     using BriveVia.Engine.Entity;
     using BriveVia.Engine.Entity.Score;
     using WESS = BriveVia.Engine.Constant.WESS;
+    using Attack = BriveVia.Engine.Entity.Attack;
     /// <summary>
     /// Computer opponent for one match. Each turn it builds a scored list of moves and attacks for
     /// its live units, then plays them best-first until the play limits are used. It also places

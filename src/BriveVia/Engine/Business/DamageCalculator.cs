@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Constant.WESS;
 
 namespace BriveVia.Engine.Business
 {

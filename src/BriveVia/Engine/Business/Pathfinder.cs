@@ -6,7 +6,6 @@ using BriveVia.Engine.Entity;
 using BriveVia.Engine.Business;
 using BriveVia.Engine.Constant;
 using BriveVia.Engine.Data;
-using BriveVia.Engine.Utility;
 
 namespace BriveVia.Engine.Business
 {

@@ -615,7 +615,7 @@ namespace BriveVia.Engine.Business
         /// <param name="statType"></param>
         /// <param name="bonusBaneStatExtra"></param>
         /// <returns></returns>
-        public int CheckForBonus(BriveVia.Engine.Constant.WESS.StatTypes statType, int? bonusBaneStatExtra)
+        public int CheckForBonus(BriveVia.Engine.Constant.WESS.StatTypes statType, int? bonusBaneStatExtra = null)
         {
             /// Effects
             foreach (KeyValuePair<int, EffectsAndTimeRemaining> pair in EffectedByEffectID)

@@ -59,19 +59,19 @@ namespace BriveVia.Engine.Constant
         /// </summary>
         public class ScoreFormations
         {
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype1 = global::WESS.TraditionalArchetype.Tank;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype2 = global::WESS.TraditionalArchetype.Melee;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype3 = global::WESS.TraditionalArchetype.Healer;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype4 = global::WESS.TraditionalArchetype.Range;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype5 = global::WESS.TraditionalArchetype.Mage;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype6 = global::WESS.TraditionalArchetype.Support;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype7 = global::WESS.TraditionalArchetype.Mine;
-            public global::WESS.TraditionalArchetype ScoreTraditionalArchetype8 = global::WESS.TraditionalArchetype.Spy;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype1 = WESS.TraditionalArchetype.Tank;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype2 = WESS.TraditionalArchetype.Melee;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype3 = WESS.TraditionalArchetype.Healer;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype4 = WESS.TraditionalArchetype.Range;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype5 = WESS.TraditionalArchetype.Mage;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype6 = WESS.TraditionalArchetype.Support;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype7 = WESS.TraditionalArchetype.Mine;
+            public WESS.TraditionalArchetype ScoreTraditionalArchetype8 = WESS.TraditionalArchetype.Spy;
 
             /// <summary>
             /// Stays null until SetLevel fills it.
             /// </summary>
-            public Dictionary<global::WESS.TraditionalArchetype, Dictionary<global::WESS.TraditionalArchetype, Dictionary<int, float>>> 
+            public Dictionary<WESS.TraditionalArchetype, Dictionary<WESS.TraditionalArchetype, Dictionary<int, float>>> 
                 DistanceScoreFactor;
         }
 
@@ -245,15 +245,15 @@ namespace BriveVia.Engine.Constant
             this.Forms.ScoreTraditionalArchetype7 = seeds.ScoFormation.ScoreTraditionalArchetype7;
             this.Forms.ScoreTraditionalArchetype8 = seeds.ScoFormation.ScoreTraditionalArchetype8;
 
-            this.Forms.DistanceScoreFactor = new Dictionary<global::WESS.TraditionalArchetype, Dictionary<global::WESS.TraditionalArchetype, Dictionary<int, float>>>();
+            this.Forms.DistanceScoreFactor = new Dictionary<WESS.TraditionalArchetype, Dictionary<WESS.TraditionalArchetype, Dictionary<int, float>>>();
             // Nested maps are created on first use. A repeated left/right/distance triple keeps
             // the last value.
             foreach (FormationPreferedDistance formationPrefDistance in seeds.ScoFormation.FormationPreferedDistances)
             {
-                Dictionary<global::WESS.TraditionalArchetype, Dictionary<int, float>> archTA;
+                Dictionary<WESS.TraditionalArchetype, Dictionary<int, float>> archTA;
                 if (!this.Forms.DistanceScoreFactor.TryGetValue(formationPrefDistance.TraditionalArchetypeIDLeft, out archTA))
                 {
-                    archTA = new Dictionary<global::WESS.TraditionalArchetype, Dictionary<int, float>>();
+                    archTA = new Dictionary<WESS.TraditionalArchetype, Dictionary<int, float>>();
                     this.Forms.DistanceScoreFactor[formationPrefDistance.TraditionalArchetypeIDLeft] = archTA;
                 }
 

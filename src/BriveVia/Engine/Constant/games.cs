@@ -117,6 +117,7 @@ namespace BriveVia.Engine.Constant
             Willpower,//ability
             Perception,//ability
             Luck,//ability
+            CurrentHP,//current health points
         }
         /// <summary>
         /// Traditional archetypes of games.
@@ -199,6 +200,7 @@ namespace BriveVia.Engine.Constant
             AuraAlreadyUp,
             StealtherThere,
             UnitMovedButAttacked,
+            SpellFailed,
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using ExitGames.Client.Photon;
 using UnityEngine;
 using BriveVia.Engine.Constant;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BriveVia.Engine.Constant.WESS;
 using System.Xml.Serialization;
 namespace BriveVia.Engine.Entity
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BriveVia.Engine.Constant.WESS;
 using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using BriveVia.Engine.Constant.WESS;
 using System.Xml.Serialization;
 namespace BriveVia.Engine.Entity
 {

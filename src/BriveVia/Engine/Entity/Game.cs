@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BriveVia.Engine.Constant.WESS;
 using System.Xml.Serialization;
 
 namespace BriveVia.Engine.Entity

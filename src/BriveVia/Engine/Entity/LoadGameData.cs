@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BriveVia.Engine.Constant.WESS;
 using System.Xml.Serialization;
-using BriveVia.Engine.Ai;
 namespace BriveVia.Engine.Entity
 {
     /// <summary>

@@ -1,7 +1,7 @@
 #region
 
 using System;
-using BriveVia.Engine.Constant.WESS;
+using static BriveVia.Engine.Constant.WESS;
 using BriveVia.Engine.Entity.Score;
 
 #endregion

@@ -1,5 +1,5 @@
 using System;
-using BriveVia.Engine.Constant.WESS;
+using static BriveVia.Engine.Constant.WESS;
 using BriveVia.Engine.Entity.Score;
 
 namespace SydeNia.Engine.Data

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using SydeNia.Engine.Constant.DWESS;
+using static SydeNia.Engine.Constant.DWESS;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Entity.Anime;
+using static BriveVia.Engine.Entity.Anime;
 
 namespace SydeNia.Engine.Entity
 {

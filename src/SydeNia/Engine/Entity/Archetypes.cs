@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BriveVia.Engine.Constant;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Entity.Anime;
+using static BriveVia.Engine.Entity.Anime;
 namespace SydeNia.Engine.Entity {
 	/// <summary>
 	/// Static catalogue of unit types. Each type and each lookup table is built on first read and

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Constant.WESS;
+using static BriveVia.Engine.Constant.WESS;
 
 namespace SydeNia.Engine.Entity
 {

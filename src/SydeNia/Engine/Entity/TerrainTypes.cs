@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BriveVia.Engine.Entity;
 using SydeNia.Engine.Constant.CKE;
-using BriveVia.Engine.Constant.WESS;
 
 namespace SydeNia.Engine.Entity
 {

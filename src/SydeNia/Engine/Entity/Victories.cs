@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BriveVia.Engine.Interface;
 
 namespace SydeNia.Engine.Entity
 {

@@ -2,17 +2,18 @@ using System;
 using System.Collections.Generic;
 using SydeNia.Engine.Business;
 using SydeNia.Engine.Constant;
-using SydeNia.Engine.Constant.DWESS;
+using static SydeNia.Engine.Constant.DWESS;
 using SydeNia.Engine.Data;
 using SydeNia.Engine.Data.Maps;
 using SydeNia.Engine.Entity;
 using UnityEngine;
 using BriveVia.Engine.Business;
-using BriveVia.Engine.Constant.WESS;
+using static BriveVia.Engine.Constant.WESS;
 using BriveVia.Engine.Data;
 using BriveVia.Engine.Entity;
 using BriveVia.Engine.Entity.Score;
 using BriveVia.Engine.Host;
+using Attack = BriveVia.Engine.Entity.Attack;
 
 namespace SydeNia.Engine.Host
 {
