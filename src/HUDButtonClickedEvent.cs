@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using SydeNia.Device.Entity;
-using Lo = SydeNia.Device.Logging.LOs;
 using WESS = BriveVia.Engine.Constant.WESS;
 using UH = BriveVia.Device.Constant.UH;
 using ESS = SydeNia.Device.Entity.ESS;

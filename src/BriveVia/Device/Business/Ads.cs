@@ -1,7 +1,7 @@
 using UnityEngine;
 using BriveVia.Engine.Constant;
 using System;
-using BriveVia.Engine.Constant.WESS;
+using static BriveVia.Engine.Constant.WESS;
 
 namespace BriveVia.Device.Business
 {

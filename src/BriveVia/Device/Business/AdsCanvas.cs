@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using GoogleMobileAds;
 using GoogleMobileAds.Api;
-using GoogleMobileAds.Common;
 
 using BriveVia.Engine.Constant;
 

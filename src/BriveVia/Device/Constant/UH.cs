@@ -10,6 +10,10 @@ namespace BriveVia.Device.Constant
     public class UH : MonoBehaviour
     {
         public const string GridButton = "GridButton";
+        /// <summary>
+        /// Tenths of a second after a click during which a swipe is ignored (see MainSceneController).
+        /// </summary>
+        public const int UpdateTick = 2;
 
         public static float FPS = 60;
         /// <summary>

@@ -5,7 +5,7 @@ using BriveVia.Engine.Business;
 using BriveVia.Engine.Constant;
 using BriveVia.Engine.Data;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Entity.Anime;
+using static BriveVia.Engine.Entity.Anime;
 using UnityEngine;
 using BriveVia.Device.Constant;
 using UH = BriveVia.Device.Constant.UH;
@@ -259,7 +259,7 @@ namespace BriveVia.Device.Scene
 			{
 				if (aa.Unit != null)
 				{
-					SetVisibility(aa.Unit, aa.PlayingAsHumanPlayerID, cache);
+					SetVisibility((UnitController)aa.Unit, aa.PlayingAsHumanPlayerID, cache);
 				}
                 AnimeNext_RemainingAnimationsCount0(aa, cache);
 
@@ -1138,7 +1138,7 @@ namespace BriveVia.Device.Scene
             // follows the move.
             if (unit.PlayerID != humanPlayingAsPlayerID)
             {
-                canSee = Pathfinder.CanSee(humanPlayingAsPlayerID, unit, cache);
+                canSee = Pathfinder.CanSee(humanPlayingAsPlayerID, (UnitController)unit, cache);
             }
 			AnimeOptions a = new AnimeOptions()
 			{

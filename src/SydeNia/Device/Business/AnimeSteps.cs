@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using BriveVia.Engine.Entity.Anime;
-using SydeNia.Engine.Entity.Archetypes;
-using SydeNia.Engine.Entity.Attacks;
+using static BriveVia.Engine.Entity.Anime;
+using static SydeNia.Engine.Entity.Archetypes;
+using static SydeNia.Engine.Entity.Attacks;
 
 namespace SydeNia.Device.Business
 {

@@ -1,4 +1,3 @@
-using Lo = SydeNia.Device.Logging.LOs;
 using UH = BriveVia.Device.Constant.UH;
 using System.Collections.Generic;
 using SydeNia.Device.Entity;

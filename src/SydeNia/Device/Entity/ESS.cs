@@ -1,8 +1,6 @@
 using System;
-using SydeNia.Device.Logging;
 using BriveVia.Engine.Entity;
 using UnityEngine;
-using Lo = SydeNia.Device.Logging.LOs;
 using UH = BriveVia.Device.Constant.UH;
 using WESS = BriveVia.Engine.Constant.WESS;
 using DWESS = SydeNia.Engine.Constant.DWESS;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Lo = SydeNia.Device.Logging.LOs;
 
 namespace SydeNia.Device.Entity
 {

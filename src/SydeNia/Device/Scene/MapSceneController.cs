@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
-using BriveVia.Engine.Entity;using BriveVia.Engine.Business;using BriveVia.Engine.Constant.WESS;
-using SydeNia.Device.Constant.KD;
+using BriveVia.Engine.Entity;using BriveVia.Engine.Business;using static BriveVia.Engine.Constant.WESS;
+using static SydeNia.Device.Constant.KD;
 using SydeNia.Device.Entity;
 using SydeNia.Engine;
 using SydeNia.Engine.Business;
-using SydeNia.Engine.Constant.DWESS;
+using static SydeNia.Engine.Constant.DWESS;
 using SydeNia.Engine.Entity;
 
 namespace SydeNia.Device.Scene
@@ -319,7 +319,7 @@ namespace SydeNia.Device.Scene
 			var go = (GameObject)GameObject.Instantiate(model, pos, rot);
 			
 			rot = new Quaternion(0,0,0,0);
-			if(face == SydeNia.Device.Entity.ESS.Direction.North)
+			if(face == SydeNia.Device.Entity.ESS.Direction.N)
 			{
 				go.transform.rotation = rot;
 			}

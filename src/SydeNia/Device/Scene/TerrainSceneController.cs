@@ -6,8 +6,6 @@ using BriveVia.Engine.Entity;
 using SydeNia.Engine.Entity;
 using SydeNia.Device.Constant;
 using BriveVia.Engine.Data;
-using SydeNia.Device.Entity.uGUI.Play;
-using SydeNia.Device.Entity.Observer;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;

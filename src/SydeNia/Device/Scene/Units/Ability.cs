@@ -4,21 +4,20 @@ namespace SydeNia.Device.Scene.Units
 	using System.Collections.Generic;
 	using System.Linq;
 
-	using SydeNia.Engine.Constant.DWESS;
+	using static SydeNia.Engine.Constant.DWESS;
 	using SydeNia.Engine.Entity;
-	using SydeNia.Engine.Entity.Unit.BusinessRule;
 
 	using UnityEngine;
 	using UnityEngine.UI;
 
 	using BriveVia.Device.Business;
-	using BriveVia.Device.Constant.JHTMLPNGEventListeners;
 	using BriveVia.Engine.Business;
-	using BriveVia.Engine.Constant.WESS;
+	using static BriveVia.Engine.Constant.WESS;
 	using BriveVia.Engine.Entity;
 
 	using Block = BriveVia.Engine.Entity.Block;
 	using KD = SydeNia.Device.Constant.KD;
+	using Engine = SydeNia.Engine;
 
 	public class Ability : MonoBehaviour
 	{
@@ -661,7 +660,7 @@ namespace SydeNia.Device.Scene.Units
 						KD.UnitAnimation.DrawHPMana(victim.Unit, victim.DeltaHP, victim.DeltaMana, 0, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached);
 					}
 					// update score
-					SettingsVelrevia.Score -= (Math.Abs(victim.DeltaHP) * 5);
+					SettingsVelrevia.Score -= (System.Math.Abs(victim.DeltaHP) * 5);
 					if (victim.WasKilled)
 					{
 						//update score
@@ -745,7 +744,7 @@ namespace SydeNia.Device.Scene.Units
 					HUDUnitAbilities.SetActive(false);
 					KD.UnitAnimation.DrawHPMana(ChosenUnit, aftermath.Self.DeltaHP, aftermath.Self.DeltaMana, 0, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached);
 					// update score
-					SettingsVelrevia.Score -= (Math.Abs(aftermath.Self.DeltaHP) * 5);
+					SettingsVelrevia.Score -= (System.Math.Abs(aftermath.Self.DeltaHP) * 5);
 					if (aftermath.Self.Killed)
 					{
 						//update score

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using BriveVia.Device.Constant;
 using BriveVia.Engine.Data;
 using BriveVia.Engine.Entity;
-using BriveVia.Engine.Entity.Anime;
+using static BriveVia.Engine.Entity.Anime;
 using SydeNia.Device.Business;
 using SydeNia.Engine.Entity;
-using SydeNia.Engine.Entity.Effects;
+using static SydeNia.Engine.Entity.Effects;
 using UnityEngine;
 
 namespace SydeNia.Device.Scene.Units

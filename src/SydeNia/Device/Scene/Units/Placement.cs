@@ -4,7 +4,7 @@ using System.Linq;
 using BriveVia.Engine.Entity;
 using SydeNia.Device.Constant;
 using SydeNia.Device.Entity;
-using SydeNia.Engine.Business.DefinedForms;
+using static SydeNia.Engine.Business.DefinedForms;
 using SydeNia.Engine.Entity;
 using UnityEngine;
 using UnityEngine.UI;
