@@ -377,7 +377,7 @@ namespace SydeNia.Device.Scene.Units
 			string showBuffNerf = string.Empty;
 			// Effect descriptions are joined with no separator, and effect IDs missing from
 			// Effects.EffectsByID are skipped.
-			List<Int32> effs = unit.UnderEffectList();
+			List<Int32> effs = ((UnitController)unit).UnderEffectList();
 			foreach (Int32 i in effs)
 			{
 				Effect effTemp;
