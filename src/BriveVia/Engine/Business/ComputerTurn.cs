@@ -759,8 +759,7 @@ namespace BriveVia.Engine.Business
         }
 
         /// <summary>
-        /// A hero wins over a tank. The loop stops at the first hero or the first tank, whichever
-        /// comes first, so a hero listed after a tank is never reached. Returns null only when no
+        /// A hero wins over a tank; the first tank is only the fallback. Returns null only when no
         /// enemy is alive.
         /// </summary>
         private UnitController FindEnemyAnchor(Player pc, BasicScoringData bsd)
@@ -775,10 +774,9 @@ namespace BriveVia.Engine.Business
                     enemyAnchor = proposedEnemy;
                     break;
                 }
-                else if(proposedEnemy.Archetype.TraditionalArchetype == WESS.TraditionalArchetype.Tank)
+                else if(enemyProposal == null && proposedEnemy.Archetype.TraditionalArchetype == WESS.TraditionalArchetype.Tank)
                 {
                     enemyProposal = proposedEnemy;
-                    break;
                 }
             }
             
@@ -1877,7 +1875,7 @@ namespace BriveVia.Engine.Business
                             }
 
                             //  can you win the game?
-                            if (this.VictoryType == WESS.VictoryType.KillArchetype && this.VictoryOptID[attacker.PlayerID] == affected.UnitAffected.ArchetypeID)
+                            if (affected.Killed && this.VictoryType == WESS.VictoryType.KillArchetype && this.VictoryOptID[attacker.PlayerID] == affected.UnitAffected.ArchetypeID)
                             {
                                 Log("us.Score = VSeeds[seedsForPlayerID].WinsGame", "us.Score=", toAdd.Score, "attacker=", attacker);
                                 toAdd.Score += VSeeds[seedsForPlayerID].WinsGame;

@@ -144,7 +144,7 @@ namespace BriveVia.Engine.Business
 
             // see if we have enough move points to get there first
             List<Block> movetos = Pathfinder.ValidMoveToBlocks(this, Kache);
-            if (!movetos.Contains(block))
+            if (MovePoints == 0 || !movetos.Contains(block))
             {
                 return Constant.WESS.Success.UnitNotEnoughMovePoints;
             }

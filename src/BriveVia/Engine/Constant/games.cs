@@ -68,7 +68,7 @@ namespace BriveVia.Engine.Constant
             // the same seed.
             var rand = new Randomizer(DateTime.Now.Millisecond);
             var count = dicts.Count;
-            var idx = rand.RandBetweenInclusive(0, count);
+            var idx = rand.RandBetweenInclusive(0, count - 1);
             var i = 0;
             foreach (var kvp in dicts)
             {
@@ -78,7 +78,6 @@ namespace BriveVia.Engine.Constant
                     return kvp.Value;
                 i++;
             }
-            // Reached only when the chosen index is not below the entry count.
             return defaulted;
         }
 

@@ -956,7 +956,7 @@ namespace SydeNia.Engine.Entity {
 						GainsDefenceBonus = 0,
 						MoveCost = 10,
 						TerrainType = TerrainTypes.Water,
-						GrantsBonus = new List<AttackBonus>() { new AttackBonus{AttackID=Attacks.KnightSword.AttackID, DamageBonus=((Attacks.KnightSword.DamageToTarget * -1)??0) / 2}, new AttackBonus{AttackID=Attacks.KnightSword.AttackID, DamageBonus=((Attacks.KnightSword.DamageToTarget * -1)??0) / 2} },
+						GrantsBonus = new List<AttackBonus>() { new AttackBonus{AttackID=Attacks.RookSword.AttackID, DamageBonus=((Attacks.RookSword.DamageToTarget * -1)??0) / 2}, new AttackBonus{AttackID=Attacks.RookShieldBash.AttackID, DamageBonus=((Attacks.RookShieldBash.DamageToTarget * -1)??0) / 2} },
 					});
 					//		-
 					//		+
