@@ -1,0 +1,156 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using BriveVia.Engine.Business;
+using BriveVia.Engine.Constant;
+using BriveVia.Engine.Entity;
+using BriveVia.Engine.Host;
+using SydeNia.Engine.Constant;
+using SydeNia.Engine.Entity;
+using SydeNia.Engine.Host;
+using Xunit;
+using Attack = BriveVia.Engine.Entity.Attack;
+
+namespace SydeNia.Tests
+{
+	/// <summary>
+	/// Issue 5: rule slips that gave wrong results in play, each run the way the game runs it.
+	/// </summary>
+	public class EngineRuleTests
+	{
+		const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		/// <summary>
+		/// A new game as StartNewGame sets it up (victory first, then SetupSinglePlayerGame), on an
+		/// all-grass board so no random terrain gets in the way.
+		/// </summary>
+		static GameControl NewGame(int level, WESS.VictoryType victory = WESS.VictoryType.KillAllUnits, Dictionary<int, int> victoryOpt = null)
+		{
+			var gc = new GameControl();
+			gc.VictorySetup(victory, victoryOpt);
+			gc.SetupSinglePlayerGame(level, DWESS.MapType.Normal, WESS.TeamColor.Red, DWESS.Strat.Neutral, Players.Player1, Players.Player2, false);
+			for (int id = 0; id < 64; id++)
+			{
+				gc.SetBlockTerrain(id, TerrainTypes.Grass);
+			}
+			return gc;
+		}
+
+		/// <summary>
+		/// Places a unit the way deployment and loading do; block id = y * 8 + x.
+		/// </summary>
+		static Unit Put(GameControl gc, Archetype at, Player player, int blockID)
+		{
+			int left;
+			Unit u = gc.CreateUnitAtPosition(null, at, gc.GetBlock(blockID), player, true, out left);
+			Assert.NotNull(u);
+			return u;
+		}
+
+		/// <summary>
+		/// Calls a private member of the computer player (ComputerTurn) that GameControl built.
+		/// </summary>
+		static object Computer(GameControl gc, string method, params object[] args)
+		{
+			object sel = typeof(GameControl).GetField("WGame", Hidden).GetValue(gc);
+			object ct = typeof(Selbemex).GetField("C", Hidden).GetValue(sel);
+			return typeof(ComputerTurn).GetMethod(method, Hidden).Invoke(ct, args);
+		}
+
+		/// <summary>
+		/// Item 1: no move points left means no move, for the human and for the computer's random mover.
+		/// </summary>
+		[Fact]
+		public void UnitWithNoMovePointsDoesNotMove()
+		{
+			var gc = NewGame(0);
+			Unit rook = Put(gc, Archetypes.Rook, Players.Player1, 27);
+			Unit dk = Put(gc, Archetypes.Dragonknight, Players.Player2, 28);
+			WESS.AttackAftermath aa;
+			Assert.Equal(WESS.Success.AbilitySuccessful, gc.AttackMapPoint(rook, dk.Location, Attacks.RookShieldBash, out aa));
+
+			// The rook has attacked: its move points are spent.
+			Block to = gc.GetBlock(26);
+			WESS.AttackAftermath? moved;
+			Assert.Equal(WESS.Success.UnitNotEnoughMovePoints, gc.MoveUnitToPosition(rook, ref to, out moved));
+			Assert.Equal(27, rook.Location.BlockID);
+
+			// The dragonknight is stunned on the computer's turn (level 0 moves at random).
+			gc.ComputerTurn();
+			Assert.Equal(28, dk.Location.BlockID);
+		}
+
+		/// <summary>
+		/// Item 2: a random member of a non-empty dictionary is always a member.
+		/// </summary>
+		[Fact]
+		public void RandomDictionaryMemberIsAlwaysAMember()
+		{
+			var one = new Dictionary<int, string> { { 1, "a" } };
+			var two = new Dictionary<int, string> { { 1, "a" }, { 2, "b" } };
+			// The pick is seeded from the clock's millisecond, so each draw waits for a new one.
+			for (int i = 0; i < 30; i++)
+			{
+				Thread.Sleep(1);
+				Assert.Equal("a", WESS.GetRandomDictionaryMember(one, null));
+				Assert.NotNull(WESS.GetRandomDictionaryMember(two, null));
+			}
+		}
+
+		/// <summary>
+		/// Item 3: only a kill of the victory archetype wins the game, so a sure kill beats a scratch on it
+		/// (the dragonknight is listed before the archer among the pawn's targets).
+		/// </summary>
+		[Fact]
+		public void ComputerKillsRatherThanScratchesTheVictoryUnit()
+		{
+			var gc = NewGame(1, WESS.VictoryType.KillArchetype, Victories.Dragoncide);
+			Put(gc, Archetypes.PawnFootSoldier, Players.Player2, 27);
+			Unit dk = Put(gc, Archetypes.Dragonknight, Players.Player1, 26);
+			Unit archer = Put(gc, Archetypes.PawnArcher, Players.Player1, 28);
+			gc.ComputerTurn();
+			Assert.Equal(dk.Archetype.HealthPoints, dk.HealthPoints);
+			Assert.False(archer.Alive);
+		}
+
+		/// <summary>
+		/// Item 4: the enemy anchor is a hero before a tank, wherever the tank is listed.
+		/// </summary>
+		[Fact]
+		public void EnemyAnchorIsTheHeroEvenAfterATank()
+		{
+			var gc = NewGame(2);
+			Put(gc, Archetypes.Knight, Players.Player2, 10);
+			Put(gc, Archetypes.Rook, Players.Player1, 50);
+			Unit dk = Put(gc, Archetypes.Dragonknight, Players.Player1, 52);
+			object bsd = Computer(gc, "BasicData", Players.Player2);
+			Assert.Same(dk, Computer(gc, "FindEnemyAnchor", Players.Player2, bsd));
+		}
+
+		/// <summary>
+		/// Item 6: on water the rook's own attacks lose half their damage.
+		/// </summary>
+		[Theory]
+		[InlineData(5)]
+		[InlineData(6)]
+		public void RookHitsWeakerFromWater(int attackID)
+		{
+			Attack attack = Attacks.AttacksByID[attackID];
+			int[] dealt = new int[2];
+			for (int i = 0; i < 2; i++)
+			{
+				var gc = NewGame(0);
+				if (i == 1)
+				{
+					gc.SetBlockTerrain(27, TerrainTypes.Water);
+				}
+				Unit rook = Put(gc, Archetypes.Rook, Players.Player1, 27);
+				Unit knight = Put(gc, Archetypes.Knight, Players.Player2, 28);
+				WESS.AttackAftermath aa;
+				Assert.Equal(WESS.Success.AbilitySuccessful, gc.AttackMapPoint(rook, knight.Location, attack, out aa));
+				dealt[i] = knight.Archetype.HealthPoints - knight.HealthPoints;
+			}
+			Assert.True(dealt[1] < dealt[0], "grass " + dealt[0] + ", water " + dealt[1]);
+		}
+	}
+}
