@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BriveVia.Engine.Entity;
-using SydeNia.Engine.Constant.CKE;
+using static SydeNia.Engine.Constant.CKE;
 
 namespace SydeNia.Engine.Entity
 {
