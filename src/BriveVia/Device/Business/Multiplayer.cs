@@ -969,8 +969,8 @@ namespace BriveVia.Device.Business
 
         OnReceiveTurn_WWWReceiveTurn(turn);
         // The receiver takes over only on a finished turn, after the turn's actions have been
-        // applied.
-        if(turn.TurnOver)
+        // applied, and not when that turn ended the game.
+        if(turn.TurnOver && this.Status != WWWState.GameOver)
         {
           this.Status = WWWState.YourTurn;
           this.WWWStatus.text = this.CKEConstantStringsYourTurn;

@@ -140,7 +140,7 @@ namespace BriveVia.Device.Scene
                             // without a minus sign.
                             if (deltaHP >= 0) { txt.text = "+" + deltaHP.ToString(); }
                             else { txt.text = Math.Abs(deltaHP).ToString(); }
-                            this.AnimeStart_TextFloat(delay, floatHPText, humanPlayingAsPlayerID, this.HPFloatFromVector, this.HPFloatFromVector, cache);
+                            this.AnimeStart_TextFloat(delay, floatHPText, humanPlayingAsPlayerID, this.HPFloatFromVector, this.HPFloatToVector, cache);
                         }
                         else { txt.text = string.Empty; UH.Visible(floatHPText, false); }
                     }
@@ -168,7 +168,7 @@ namespace BriveVia.Device.Scene
                             if (deltaMP >= 0) { txt.text = "+" + deltaMP.ToString(); }
                             else { txt.text = Math.Abs(deltaMP).ToString(); }
 
-                            this.AnimeStart_TextFloat(delay, floatMPText, humanPlayingAsPlayerID, this.MPFloatFromVector, this.MPFloatFromVector, cache);
+                            this.AnimeStart_TextFloat(delay, floatMPText, humanPlayingAsPlayerID, this.MPFloatFromVector, this.MPFloatToVector, cache);
                         }
                         else { txt.text = string.Empty; UH.Visible(floatMPText, false); }
                     }

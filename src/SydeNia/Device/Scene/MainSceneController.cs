@@ -748,12 +748,11 @@ namespace SydeNia.Device.Scene
                 // continuing starts on the human's turn.
                 SaveGame(true);
 
+                CurrentPlayerTurn = KD.GameControl.PlayingAsHuman.PlayerID;
+                GameText.text = ConstantStrings.YourTurn;
                 GameOverCheck();
 
                 KD.UnitAnimation.RemoveExpiredAnimations(KD.GameControl.PlayingAsOpponent.PlayerID);
-
-                CurrentPlayerTurn = KD.GameControl.PlayingAsHuman.PlayerID;
-                GameText.text = ConstantStrings.YourTurn;
             }
             else
             {

@@ -753,8 +753,8 @@ namespace SydeNia.Device.Scene.Units
 					Int32? turnTakenTimeToUse;
 					Int32? turnTakesTotalTime = KD.UnitAnimation.AnimeStart_Attack(0, ChosenUnit, AttackingWith.AttackID, b.ToVector3, aftermath.ConcealmentLevelChange, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached, out turnTakenTimeToUse);
 					// The other units' animations are timed from the attacker's animation, with 5
-					// and 100 passed as the per-HP and kill score values.
-					KD.UnitAnimation.AnimateOthersAttacked(ChosenUnit, b, aftermath.UnitsAffected, turnTakenTimeToUse, AttackingWith, 5,100,
+					// and 100 passed as the per-HP and kill score values; the points go to the score.
+					SettingsVelrevia.Score += (int)KD.UnitAnimation.AnimateOthersAttacked(ChosenUnit, b, aftermath.UnitsAffected, turnTakenTimeToUse, AttackingWith, 5,100,
 						KD.GameControl.PlayingAsHuman.PlayerID, 
 						KD.GameControl.PlayingAsOpponent.PlayerID, 
 						KD.GameControl.Cached);
