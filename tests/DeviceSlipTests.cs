@@ -129,7 +129,7 @@ namespace SydeNia.Tests
 			Assert.Equal(string.Empty, KD.MainScene.GameText.text);
 		}
 
-		/// <summary>4. Online, the opponent's received turn (its units arrive as id + 100) kills the human's last unit: the status stays GameOver.</summary>
+		/// <summary>4. Online, the opponent's received turn (its units arrive as id + 100) kills the human's last unit: the status stays GameOver and no turn text covers the panel.</summary>
 		[Fact]
 		public void ReceivedTurnThatEndsTheGame_LeavesStatusGameOver()
 		{
@@ -141,6 +141,7 @@ namespace SydeNia.Tests
 			Assert.False(mine.Alive);
 			Assert.Equal("You lost!", KD.MainScene.GameOverWinner.text);
 			Assert.Equal(WWWState.GameOver, KD.WWW.Status);
+			Assert.Equal(string.Empty, KD.MainScene.GameText.text);
 		}
 	}
 }

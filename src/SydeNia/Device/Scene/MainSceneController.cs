@@ -717,8 +717,8 @@ namespace SydeNia.Device.Scene
             // turn can arrive in several messages.
             if (turn.TurnOver)
             { CurrentPlayerTurn = KD.GameControl.PlayingAsHuman.PlayerID; }
-            GameOverCheck();
             WhoseTurnText();
+            GameOverCheck();
         }
         #endregion
 
