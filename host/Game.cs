@@ -248,15 +248,15 @@ namespace Host
 			s.AppendLine("       +0     +1     +2     +3     +4     +5     +6     +7");
 			for (int y = 7; y >= 0; y--)
 			{
-				s.Append(string.Format("{0,3} ", y * 8));
+				string row = string.Format("{0,3} ", y * 8);
 				for (int x = 0; x < 8; x++)
 				{
 					var g = GameObject.Find("GridBlock" + (y * 8 + x));
 					string mark;
 					units.TryGetValue(y * 8 + x, out mark);
-					s.Append(string.Format(" {0,-3}{1,3}", g == null ? "" : Regex.Replace(Tag(g.transform), "^Terrain|\\d+$", "").Substring(0, 3), mark));
+					row += string.Format(" {0,-3}{1,3}", g == null ? "" : Regex.Replace(Tag(g.transform), "^Terrain|\\d+$", "").Substring(0, 3), mark);
 				}
-				s.AppendLine();
+				s.AppendLine(row.TrimEnd());
 			}
 			if (StandIn.QuitRequested)
 			{
