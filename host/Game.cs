@@ -49,7 +49,9 @@ namespace Host
 			Run();
 		}
 
-		/// <summary>Builds the Board scene: one object per script, then every null inspector field filled.</summary>
+		/// <summary>Builds the Board scene: one object per script, then every null inspector field filled.
+		/// The MultiplayerExt, AudioSource and Camera objects are named after the fields they are wired
+		/// to (WWW, Music, MainCamera), so the fill by name wires them.</summary>
 		void Board()
 		{
 			scene.Clear();
@@ -128,6 +130,7 @@ namespace Host
 			return a;
 		}
 
+		/// <summary>A new object under the parent.</summary>
 		static GameObject Child(GameObject parent, string name)
 		{
 			var g = new GameObject(name);
@@ -135,11 +138,13 @@ namespace Host
 			return g;
 		}
 
+		/// <summary>AddComponent of a type known at run time.</summary>
 		static Component Add(GameObject g, Type t)
 		{
 			return (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(g, null);
 		}
 
+		/// <summary>The scene's object wired to this field name; made on first use.</summary>
 		GameObject Obj(string name)
 		{
 			GameObject g;
@@ -197,6 +202,7 @@ namespace Host
 			}
 		}
 
+		/// <summary>The tap is taken, no animation runs, and it is not the computer's turn to play.</summary>
 		static bool Idle()
 		{
 			bool computer = ESS.CurrentMode == ESS.Mode.Game && !ESS.TutorialOn
@@ -206,6 +212,7 @@ namespace Host
 				&& ((ICollection)Private(typeof(BriveVia.Device.Scene.Animation), KD.UnitAnimation, "ActiveAnimes")).Count == 0;
 		}
 
+		/// <summary>A private field's value: the idle check reads whose turn it is and the running animations.</summary>
 		static object Private(Type t, object o, string field)
 		{
 			return t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
