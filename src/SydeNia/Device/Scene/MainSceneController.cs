@@ -763,6 +763,7 @@ namespace SydeNia.Device.Scene
                 {
                     KD.Tutorial.MoveUnit(16, 57, false);
                     ESS.TutorialTurnsTaken++;
+                    KD.GameControl.NextPlayerTurn();
                     CurrentPlayerTurn = KD.GameControl.PlayingAsHuman.PlayerID;
                     GameText.text = ConstantStrings.YourTurn;
                     return(true);
