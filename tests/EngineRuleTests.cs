@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using BriveVia.Engine.Business;
 using BriveVia.Engine.Constant;
 using BriveVia.Engine.Entity;
@@ -81,20 +80,25 @@ namespace SydeNia.Tests
 		}
 
 		/// <summary>
-		/// Item 2: a random member of a non-empty dictionary is always a member.
+		/// Item 2: a random member of a non-empty dictionary is always a member; and draws made
+		/// within one millisecond differ, as the level-0 computer's picks of its units must.
 		/// </summary>
 		[Fact]
-		public void RandomDictionaryMemberIsAlwaysAMember()
+		public void RandomDictionaryMemberIsAlwaysAMemberAndVaries()
 		{
 			var one = new Dictionary<int, string> { { 1, "a" } };
-			var two = new Dictionary<int, string> { { 1, "a" }, { 2, "b" } };
-			// The pick is seeded from the clock's millisecond, so each draw waits for a new one.
-			for (int i = 0; i < 30; i++)
+			var ten = new Dictionary<int, string>();
+			for (int i = 0; i < 10; i++)
 			{
-				Thread.Sleep(1);
-				Assert.Equal("a", WESS.GetRandomDictionaryMember(one, null));
-				Assert.NotNull(WESS.GetRandomDictionaryMember(two, null));
+				ten[i] = "m" + i;
 			}
+			var seen = new HashSet<string>();
+			for (int i = 0; i < 200; i++)
+			{
+				Assert.Equal("a", WESS.GetRandomDictionaryMember(one, null));
+				seen.Add(WESS.GetRandomDictionaryMember(ten, null));
+			}
+			Assert.Equal(new HashSet<string>(ten.Values), seen);
 		}
 
 		/// <summary>

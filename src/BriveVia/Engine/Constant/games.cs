@@ -57,6 +57,11 @@ namespace BriveVia.Engine.Constant
         }
 
         /// <summary>
+        /// Seeded once from the current millisecond, so picks made within one millisecond differ.
+        /// </summary>
+        private static Randomizer DictionaryRand = new Randomizer(DateTime.Now.Millisecond);
+
+        /// <summary>
         /// Returns defaulted when the dictionary is empty. Otherwise it picks a position in
         /// enumeration order, not a key, so gaps in the int keys do not matter.
         /// </summary>
@@ -64,9 +69,7 @@ namespace BriveVia.Engine.Constant
         {
             if (dicts.Count == 0)
                 return defaulted;
-            // Seeded from the current millisecond, 0-999, so two calls in the same millisecond use
-            // the same seed.
-            var rand = new Randomizer(DateTime.Now.Millisecond);
+            var rand = DictionaryRand;
             var count = dicts.Count;
             var idx = rand.RandBetweenInclusive(0, count - 1);
             var i = 0;
