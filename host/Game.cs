@@ -36,11 +36,15 @@ namespace Host
 		HUDButtonClickedEvent tap;
 		bool built;
 
-		/// <summary>Starts as the game starts: a Splash, which loads the Board scene; runs until the main menu is up.</summary>
+		/// <summary>Starts as the game starts: a Splash, which loads the Board scene; runs until the main menu is up.
+		/// An earlier game's scene is unloaded first (an empty scene), so none of its scripts run in this one.</summary>
 		public Game()
 		{
 			StandIn.QuitRequested = false;
 			StandIn.AddScene("Board", Board);
+			StandIn.AddScene("", () => { });
+			Application.LoadLevel("");
+			StandIn.Frame();
 			new GameObject("Splash").AddComponent<Splash>();
 			for (int n = 0; n < MinFrames && !built; n++)
 			{

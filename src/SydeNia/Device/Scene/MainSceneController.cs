@@ -1596,7 +1596,7 @@ namespace SydeNia.Device.Scene
                 {
                     if (unit.Alive == 1)
                     {
-                        u = KD.GameControl.CreateUnitAtPosition(unit.UnitID, att, KD.GameControl.Cached.Map.BlocksByBlockID[unit.LocationBlockID], player, unit.Alive == 1, out SoundCount);
+                        u = KD.GameControl.CreateUnitFromLoadGame(unit);
 
                         // These fields are written again after creation so the unit has exactly
                         // the saved HP, mana and positions. Dead units are not recreated on load.
@@ -1845,6 +1845,8 @@ namespace SydeNia.Device.Scene
             KD.GameControl.SetupSinglePlayerGame(lgd.Level, (MapType)lgd.MapType,
                 (TeamColor)player1UaT.TeamColor, (Strat)lgd.Strat,
                 Engine.Entity.Players.Player1, Engine.Entity.Players.Player2, true);
+            // The computer's army keeps the colour it was saved with, not a new random one.
+            KD.GameControl.PlayingAsOpponent.Color = (TeamColor)player2UaT.TeamColor;
 
             LoadUnitsAndTerrain(KD.GameControl.PlayingAsHuman, player1UaT, true);
             LoadUnitsAndTerrain(KD.GameControl.PlayingAsOpponent, player2UaT, true);

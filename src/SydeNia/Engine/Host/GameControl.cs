@@ -344,6 +344,14 @@ namespace SydeNia.Engine.Host
             return WGame.CreateUnitAtPosition(unitID, player, archetype, b, alive, out numberLeft);
         }
 
+        /// <summary>
+        /// A unit from a saved game, with the effects (such as a stun) it was saved with.
+        /// </summary>
+        public Unit CreateUnitFromLoadGame(UnitsAndTerrainSerializable.UnitSerializable us)
+        {
+            return WGame.CreateUnitFromLoadGame(us);
+        }
+
 		public string FriendlyError(Success suc){
 			switch (suc) {
 				case Success.UnitMoved:
