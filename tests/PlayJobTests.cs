@@ -194,7 +194,7 @@ namespace SydeNia.Tests
 
 		/// <summary>5. At each level the computer plays after the human's move and hands the turn back: the
 		/// save after its turn (at the chosen level) gives the human the move, and the moved unit has its
-		/// move points again. Level 0 may pass (see the report); the others always move or strike.</summary>
+		/// move points again. The computer always moves or strikes.</summary>
 		[Theory]
 		[InlineData("ComputerLevel1", 0)]
 		[InlineData("ComputerLevel2", 1)]
@@ -209,10 +209,7 @@ namespace SydeNia.Tests
 			Assert.Contains("GameText: Your turn", game.Screen());
 			Assert.True(PlayJob.Save().Player1Turn);
 			Assert.Equal(level, PlayJob.Save().Level);
-			if (level > 0)
-			{
-				Assert.NotEqual(before, game.Enemies() + game.Score());
-			}
+			Assert.NotEqual(before, game.Enemies() + game.Score());
 			game.Play("GridBlock" + move[1]);
 			Assert.Contains("HTUMove: Move: 2", game.Screen());
 		}
