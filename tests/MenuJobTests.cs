@@ -199,6 +199,20 @@ namespace SydeNia.Tests
 		}
 
 		[Fact]
+		public void FirstLaunchOfferWorksAfterTheTutorialWasPlayedFromHelp()
+		{
+			var game = BoardJob.Fresh().Play("MMHelp", "HelpTut", "ComputerLevel2", "ColorRed", "VicKillAll", "MapNormal",
+				"TutNext", "TutNext", "TutNext", "GridBlock1", "GridBlock17", "GridBlock18", "TNActFireball", "GridBlock34", "TutNext");
+			Assert.StartsWith("Panels: HUDMainMenu\n", game.Screen().Replace("\r", ""));
+			game.Play("MMNewGame");
+			Assert.Contains("TTutorialBox: Welcome and thanks", game.Screen());
+			game.Play("TutNo", "TutNext");
+			Assert.False(StandIn.QuitRequested);
+			Assert.True(game.Shown("HUDComputerLevel"));
+			Assert.False(game.Shown("TTutorialBox"));
+		}
+
+		[Fact]
 		public void EscapeGoesBackAndQuitsFromTheMainMenu()
 		{
 			var game = BoardJob.Fresh().Play("MMSettings", "Escape");

@@ -74,6 +74,7 @@ namespace SydeNia.Device.Business
 		
 			ESS.TutorialOn = true;
 			ESS.TutorialTurnsTaken = 0;
+			Step = 0;
 
 			TTutorialBox.text = "Welcome and thanks for downloading!!!\n\nWould you like to run the Tutuorial?";
 			BTutorialBox.transform.localPosition = new Vector3(0,0,0);
