@@ -174,10 +174,13 @@ namespace SydeNia.Tests
 		}
 
 		/// <summary>The joining side (as OnJoinedRoom leaves it when not master) gets the victory and map
-		/// choices, picks its colour before the master's army and map arrive (in the order the master
-		/// sends them), starts on the master's map, waits for and applies the master's turn.</summary>
-		[Fact]
-		public void JoiningSide_ColourBeforeTheMap_StartsOnTheMastersMapAndWaitsForItsTurn()
+		/// choices, picks its colour before, between or after the master's army and map (sent in that
+		/// order), starts on the master's map with both armies, waits for and applies the master's turn.</summary>
+		[Theory]
+		[InlineData(0)]
+		[InlineData(1)]
+		[InlineData(2)]
+		public void JoiningSide_ColourPickedBeforeBetweenOrAfterTheMastersSetup_StartsOnTheMastersMapAndWaitsForItsTurn(int colourAfter)
 		{
 			var game = BoardJob.Fresh().Play("MMWWWRemoveAds");
 			KD.WWW.GameOn = true;
@@ -185,18 +188,28 @@ namespace SydeNia.Tests
 			typeof(MultiplayerExt).GetMethod("OnJoinedRoom_IsNotMasterClient", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(KD.WWW, null);
 			game.Receive("OnVictoryTypeChoosen", (int)SydeNia.Engine.Entity.Victories.VictoryType.Regicide).Receive("OnMapTypeChoosen", (int)MapType.Plains);
 			Assert.True(game.Shown("HUDColor"));
-			game.Play("ColorGreen");
-			Assert.Contains("WWWStatus: Awaiting Map from other Player.", game.Screen());
-
 			var map = new MapLoader().CreateNewMap(MapType.Plains);
-			StandIn.SendNextFrame("OnReceiveUnitsAndTerrain", OnlineJob.Army(true, map));
-			game.Receive("OnReceiveMap", XXX.SerializeMap(map.ToSerial()));
+			string[] setup = { "OnReceiveUnitsAndTerrain", OnlineJob.Army(true, map), "OnReceiveMap", XXX.SerializeMap(map.ToSerial()) };
+			for (int n = 0; n <= 2; n++)
+			{
+				if (n == colourAfter)
+				{
+					game.Play("ColorGreen");
+					Assert.Equal(n < 2, game.Screen().Contains("WWWStatus: Awaiting Map from other Player."));
+				}
+				if (n < 2)
+				{
+					game.Receive(setup[2 * n], setup[2 * n + 1]);
+				}
+			}
 			Assert.Equal(ESS.Mode.Game, ESS.CurrentMode);
 			Assert.Contains("GameText: Opponent's turn", game.Screen());
 			Assert.Contains("UpScore: Victory: Regicide", game.Screen());
 			Assert.DoesNotMatch(" (For|Hil) ", game.Screen());
 			Assert.Equal(16, game.Units("g"));
 			Assert.Equal(16, game.Units("rby"));
+			Assert.Equal(16, KD.GameControl.GetUnitsForPlayer(KD.GameControl.PlayingAsHuman.PlayerID).Count);
+			Assert.Equal(16, KD.GameControl.GetUnitsForPlayer(KD.GameControl.PlayingAsOpponent.PlayerID).Count);
 
 			game.Receive("OnReceiveTurn", OnlineJob.Move(8, 16));
 			Assert.Matches(" 16  Gra F[rby] ", game.Screen());

@@ -12,6 +12,12 @@ namespace SydeNia.Device.Business
 /// </summary>
 public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 {
+	/// <summary>
+	/// The master's army when it reaches the joining client before its colour is picked: the pick
+	/// sets up a new game, so the army is loaded in WWWSlavePostGettingMapData.
+	/// </summary>
+	UnitsAndTerrainSerializable ReceivedBeforeColorPicked = null;
+
 	public MultiplayerExt()
 	{
 		BriveVia.Engine.Data.XXX.Dummy ();
@@ -46,6 +52,7 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 		Lo.g("www.OnJoinedRoom_IsNotMasterClient");
 		Constant.KD.MainScene.HUDShow (Entity.ESS.HUD.Multiplayer, false);
 		Entity.ESS.CurrentMode = Entity.ESS.Mode.WWWMapSelectWait;
+		ReceivedBeforeColorPicked = null;
 	}
 
 	/// <summary>
@@ -68,7 +75,7 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 	
 	/// <summary>
 	/// The received units belong to the other side. The master loads them as Player2 and the
-	/// joining client loads them as Player1.
+	/// joining client loads them as Player1, once its colour is picked.
 	/// </summary>
 	protected override void OnReceiveUnitsAndTerrain_LoadUnitsAndTerrain(UnitsAndTerrainSerializable uat)
 	{
@@ -77,6 +84,10 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 		if(Master)
 		{
 			Constant.KD.MainScene.LoadUnitsAndTerrain(Engine.Entity.Players.Player2, uat, false);
+		}
+		else if(!ColorPicked)
+		{
+			ReceivedBeforeColorPicked = uat;
 		}
 		else
 		{
@@ -150,6 +161,11 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 	protected override void WWWSlavePostGettingMapData()
 	{
 		Lo.g("www.WWWSlavePostGettingMapData");
+		if(ReceivedBeforeColorPicked != null)
+		{
+			Constant.KD.MainScene.LoadUnitsAndTerrain(Engine.Entity.Players.Player1, ReceivedBeforeColorPicked, false);
+			ReceivedBeforeColorPicked = null;
+		}
 		Constant.KD.MainScene.WWWSlavePostGettingMapData ();
 	}
 	
@@ -166,7 +182,7 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 		// If no colour has been picked yet, the post-map step is not run from here.
 		if(ColorPicked)
 		{
-			Constant.KD.MainScene.WWWSlavePostGettingMapData ();
+			WWWSlavePostGettingMapData ();
 		}
 	}
 
