@@ -19,7 +19,7 @@ using static SydeNia.Engine.Entity.Attacks;
 namespace SydeNia.Tests
 {
 	/// <summary>
-	/// Issue 6, through the classes the game calls, on the parts of the Board scene each path uses:
+	/// Issues 6 and 14, through the classes the game calls, on the parts of the Board scene each path uses:
 	/// the scripts on one object, their Text/Image/GameObject fields filled as the editor would, one
 	/// tile model (with its Box/North… border) standing for every square, no unit models. A plains
 	/// game, killing all units wins; the human is player 1.
@@ -102,6 +102,43 @@ namespace SydeNia.Tests
 			Assert.Equal(12.61f, mpTop, 2);
 		}
 
+		/// <summary>Issue 14, 34: a model with bars but no HPFloat/MPFloat child still gets both bars resized (hp 7: 2.8, mp 8: 3.2).</summary>
+		[Fact]
+		public void BarsWithoutFloatTexts_AreResized()
+		{
+			GameObject model = Child(null, "Model"), bars = Child(model, "Bars"), hp = Child(bars, "HitPoints"), mp = Child(bars, "ManaPoints");
+			KD.UnitAnimation.DrawHPMana(model, 7, 8, -3, -2, 0, 1, KD.GameControl.Cached);
+			Assert.Equal(2.8f, hp.transform.localScale.y, 3);
+			Assert.Equal(3.2f, mp.transform.localScale.y, 3);
+		}
+
+		/// <summary>Issue 14, 31 and 36: with fights shown, an attack with no attack ID and a buff on a unit with no location (a dead one) are queued.</summary>
+		[Fact]
+		public void AttackWithoutID_AndBuffWithoutLocation_AreQueued()
+		{
+			SettingsVelrevia.ShowFighting = true;
+			Unit foot = Put(PawnFootSoldier, 19, Players.Player1);
+			KD.UnitAnimation.AnimeStart_Attack(0, foot, null, KD.GameControl.GetBlock(27).ToVector3, false, 1, KD.GameControl.Cached, out int? hitAt);
+			Assert.Equal(0, hitAt);
+			Unit dead = KD.GameControl.CreateUnitAtPosition(null, Queen, null, Players.Player2, false, out _);
+			Assert.NotNull(KD.UnitAnimation.AnimeStart_Buffed(0, dead, Vector3.zero, 1, KD.GameControl.Cached));
+		}
+
+		/// <summary>Issue 14, 38: a unit with no previous square recorded is moved: its model ends on its square.</summary>
+		[Fact]
+		public void MoveWithoutPreviousSquare_PutsTheModelOnItsSquare()
+		{
+			Unit foot = Put(PawnFootSoldier, 19, Players.Player1);
+			foot.PrevLocation = null;
+			BriveVia.Device.Constant.UH.ResetGameObjectHash();
+			GameObject model = Child(null, foot.GameObjectName());
+			KD.UnitAnimation.MainCamera = board.AddComponent<Camera>();
+			KD.UnitAnimation.MoveUnitToPoint(foot, foot.Location, 1, KD.GameControl.Cached);
+			for (int tick = 0; tick < 1000 && !KD.UnitAnimation.AnimeTicker(KD.GameControl.Cached); tick++) { }
+			Assert.Equal(foot.Location.ToVector3Adjusted.x, model.transform.localPosition.x);
+			Assert.Equal(foot.Location.ToVector3Adjusted.z, model.transform.localPosition.z);
+		}
+
 		/// <summary>2. The human's sword kills a foot soldier on grass, dealing round(12 × (10 - 1 - 1) / 10 + 1) = 11: 11 × 5 + 100 = 155 points.</summary>
 		[Fact]
 		public void HumanAttack_ScoresTheUnitsItHits()
@@ -142,6 +179,17 @@ namespace SydeNia.Tests
 			Assert.Equal("You lost!", KD.MainScene.GameOverWinner.text);
 			Assert.Equal(WWWState.GameOver, KD.WWW.Status);
 			Assert.Equal(string.Empty, KD.MainScene.GameText.text);
+		}
+
+		/// <summary>Issue 14, 1: a score submission's sign-in fails (the service answers OnLogin(false)); online play started later opens the multiplayer panel instead of sending the score.</summary>
+		[Fact]
+		public void FailedScoreSignIn_LaterOnlineLoginOpensMultiplayer()
+		{
+			Set(KD.WWW, "ForScoring", true);
+			KD.WWW.OnLogin(false);
+			KD.MainScene.HUDMultiplayer.SetActive(false);
+			KD.WWW.StartWWWProcess();
+			Assert.True(KD.MainScene.HUDMultiplayer.activeSelf);
 		}
 	}
 }

@@ -10,9 +10,9 @@ namespace BriveVia.Device.Business
 	/// page.
 	/// </summary>
 	public class Ads : MonoBehaviour {
-		float RemoveAdsX;
-		float RemoveAdsY;
-		float RemoveAdsZ;
+		public float RemoveAdsX;
+		public float RemoveAdsY;
+		public float RemoveAdsZ;
 		
 		public delegate void PostAd();
 		public PostAd PostAdShown = null;
@@ -32,7 +32,7 @@ namespace BriveVia.Device.Business
 		
 		/// <summary>
 		/// This constructor only sets the three coordinates. A MonoBehaviour attached as a
-		/// component is built by Unity without running it, which leaves the coordinates at zero.
+		/// component is built by Unity without running it, so there they come from the inspector.
 		/// </summary>
 		public Ads(float removeAdsX, float removeAdsY, float removeAdsZ)
 		{

@@ -239,6 +239,10 @@ namespace BriveVia.Device.Business
         }
         else
         {
+          // A failed login drops the pending score or leaderboard request, so the next login is
+          // routed afresh.
+          ForScoring = false;
+          ForShowingHighscore = false;
           OnLogin_Failed();
         }
       }

@@ -128,7 +128,7 @@ namespace BriveVia.Device.Scene
                     barHealth.transform.localPosition = new UnityEngine.Vector3(hPBarYLocal, barHealth.transform.localPosition.y, barHealth.transform.localPosition.z);
                 }
 
-                UnityEngine.GameObject floatHPText = model.transform.FindChild("Bars/HPFloat").gameObject;
+                UnityEngine.GameObject floatHPText = model.transform.FindChild("Bars/HPFloat")?.gameObject;
                 if (floatHPText != null)
                 {
                     TextMesh txt = floatHPText.GetComponentInChildren<TextMesh>();
@@ -157,7 +157,7 @@ namespace BriveVia.Device.Scene
                     barMana.transform.localPosition = new UnityEngine.Vector3(mPBarYLocal, barMana.transform.localPosition.y, barMana.transform.localPosition.z);
                 }
 
-                UnityEngine.GameObject floatMPText = model.transform.FindChild("Bars/MPFloat").gameObject;
+                UnityEngine.GameObject floatMPText = model.transform.FindChild("Bars/MPFloat")?.gameObject;
                 if (floatMPText != null)
                 {
                     TextMesh txt = floatMPText.GetComponentInChildren<TextMesh>();
@@ -268,7 +268,7 @@ namespace BriveVia.Device.Scene
 					if (aa.Unit != null && aa.AnimatingGameObject.transform != null)
 					{
                         float dir = AnimeNext_RemainingAnimationsCount0_DirectionDegreeAfterMove(aa);
-                        aa.AnimatingGameObject.transform.rotation = new UnityEngine.Quaternion(0, dir, 0, 0);
+                        aa.AnimatingGameObject.transform.rotation = Quaternion.Euler(0, dir, 0);
                         if (aa.FacePoint != null)
                         {
                             if (aa.Action != null && aa.Action == Actions.Move)
@@ -946,7 +946,7 @@ namespace BriveVia.Device.Scene
 			List<AnimationWithLengths> animationSeq = null;
 			if (SettingsVelrevia.ShowFighting)
 			{
-				animationsByAnimeAction.TryGetValue((int)attackID, out animationSeq); //For Example Fire vs Slice
+				if (animationsByAnimeAction != null && attackID != null) { animationsByAnimeAction.TryGetValue((int)attackID, out animationSeq); } //For Example Fire vs Slice
 				a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null });
 			}
             else
@@ -1013,7 +1013,7 @@ namespace BriveVia.Device.Scene
                 TimeStartedOn = Time,
                 TimeToEndOn = 0,
                 Unit = unit,
-                Origin = From.ToVector3,
+                Origin = From == null ? new UnityEngine.Vector3?() : From.ToVector3,
                 FacePoint = (UnityEngine.Vector3?)facePoint,
                 Action = Actions.Buffed,
                 AttackID = null,
@@ -1124,8 +1124,9 @@ namespace BriveVia.Device.Scene
         }
 
 		/// <summary>
-		/// Queues the unit's move from its previous to its current square. It always returns a
-		/// quarter second in frames as the time before the next unit may start.
+		/// Queues the unit's move from its previous square (its current one when none is recorded)
+		/// to its current square. It always returns a quarter second in frames as the time before
+		/// the next unit may start.
 		/// </summary>
 		public int? AnimeStart_Move(int delay, Unit unit, int humanPlayingAsPlayerID, Cache cache)
 		{
@@ -1146,7 +1147,7 @@ namespace BriveVia.Device.Scene
                 TimeStartedOn = Time,
 				TimeToEndOn = 0,
 				Unit = unit,
-				Origin = unit.PrevLocation.ToVector3Adjusted,
+				Origin = unit.PrevLocation == null ? unit.Location.ToVector3Adjusted : unit.PrevLocation.ToVector3Adjusted,
 				FacePoint = unit.Location.ToVector3Adjusted,
 				Action = Actions.Move,
 				AttackID = null,
@@ -1265,6 +1266,7 @@ namespace BriveVia.Device.Scene
                     a.RemainingAnimations.Add(a1);
                     if (!step.DontCountTowardDelay)
                     {
+                        timeAnimationTakes += framesInSeconds;
                         // Each counted missile step adds a fixed 0.1 s in frames to the hit time,
                         // whatever its length.
                         timeGetHitShouldActivate = (int)timeGetHitShouldActivate + UH.FramesInSeconds(0.1f);
