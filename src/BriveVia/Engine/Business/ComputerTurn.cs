@@ -205,8 +205,8 @@ namespace BriveVia.Engine.Business
         }
 
         /// <summary>
-        /// Gathers the live friend and enemy units once per turn. Reachable blocks are computed up
-        /// front only for friends; enemy entries are filled lazily by TravelPointsByUnit. Every
+        /// Gathers the live friend and enemy units for a score sheet. Reachable blocks are computed
+        /// up front only for friends; enemy entries are filled lazily by TravelPointsByUnit. Every
         /// live unit, friend or enemy, gets an empty spell-point cache.
         /// </summary>
         private BasicScoringData BasicData(Player pc)
@@ -266,7 +266,7 @@ namespace BriveVia.Engine.Business
         
         /// <summary>
         /// Three-level cache keyed by unit, attack and origin block. Each combination calls
-        /// Pathfinder.ValidSpellBlocks only once per turn, because the scorers ask for the same
+        /// Pathfinder.ValidSpellBlocks only once per sheet, because the scorers ask for the same
         /// combinations many times.
         /// </summary>
         private List<Block> ValidSpellPointsByUnitIDAttackIDByBlockID(
@@ -426,7 +426,8 @@ namespace BriveVia.Engine.Business
                 
                 if (suc < this.MaxPlaysPerTurn && this.E.PlayerHasPlaysLeft(pc.PlayerID))
                 {
-                    //  retry the score sheet
+                    //  retry the score sheet, from live units, blocks and spell points gathered anew
+                    bsd = this.BasicData(pc);
                     if(this.Level == 1)
                     {
                         // The sheet is regenerated rather than reused because the earlier plays
@@ -1773,7 +1774,7 @@ namespace BriveVia.Engine.Business
             {
                 //  lets get the enemys close to any point that could be attacked
                 var l = Pathfinder.DistanceLinear(
-                    attacker.Location.ToVector3,
+                    origin.ToVector3,
                     enemy.Location.ToVector3).GetValueOrDefault();
                 
                 // Enemies are keyed by block id; two enemies on one block id would make Add throw.
@@ -2123,8 +2124,8 @@ namespace BriveVia.Engine.Business
                             foreach (var point in spellPoints)
                             {
                                 // The first enemy found on a valid block is attacked. A friend is
-                                // chosen only one time in five. Any other occupant is cleared from
-                                // target.
+                                // chosen only one time in five. A friend passed over, or any other
+                                // occupant, is cleared from target.
                                 target = this.Kache.GetUnitByLocation(point);
                                 if (target == null)
                                 {
@@ -2143,6 +2144,7 @@ namespace BriveVia.Engine.Business
                                         attackPoint = point;
                                         break;
                                     }
+                                    target = null;
                                 }
                                 else
                                 {
@@ -2412,9 +2414,14 @@ namespace BriveVia.Engine.Business
                     break;
             }
             int createResult;
-            // The lead unit is created without an occupancy check or RecordArchetypeCreated, and
-            // it does not lower maxUnitPerPlayer.
+            // The lead unit is created without an occupancy check. Like the units below, it is
+            // recorded and counts against maxUnitPerPlayer.
             Unit created = this.E.CreateUnitAtPosition(null, player, leadArchetype, placeAt, true, out createResult);
+            if (created != null)
+            {
+                this.RecordArchetypeCreated(player.PlayerID, leadArchetype.ArchetypeID);
+                maxUnitPerPlayer--;
+            }
 
             var archetypeIDsToPlace = new List<int>();
             bool leadSkipped = false;
@@ -2587,8 +2594,8 @@ namespace BriveVia.Engine.Business
                     }
                 }
             }
-            // Units still owed are placed at random. maxUnitPerPlayer only went down for units
-            // created in the loop above.
+            // Units still owed are placed at random. maxUnitPerPlayer only went down for the lead
+            // and the units created in the loop above.
             if (maxUnitPerPlayer != 0)
             {
                 this.SetupPlayerUnits0(maxUnitPerPlayer, player);

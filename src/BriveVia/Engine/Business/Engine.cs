@@ -302,7 +302,7 @@ namespace BriveVia.Engine.Business
                     return false;
                 }
             }
-            else if (attackWith.AffectFriends && attacker.PlayerID != victim.PlayerID)
+            else if (attackWith.AffectFriends && !attackWith.AffectEnemies && attacker.PlayerID != victim.PlayerID)
             {
                 return false;
             }
@@ -317,7 +317,7 @@ namespace BriveVia.Engine.Business
                     return false;
                 }
             }
-            else if (attackWith.AffectEnemies && attacker.PlayerID == victim.PlayerID)
+            else if (attackWith.AffectEnemies && !attackWith.AffectFriends && attacker.PlayerID == victim.PlayerID)
             {
                 return false;
             }
@@ -352,8 +352,8 @@ namespace BriveVia.Engine.Business
             Archetype archetype = Tables.Archetypes[us.ArchetypeID];
             int numLeft;
             Player player = Kache.GetPlayer(us.PlayerID);
-            Block block = Kache.Map.BlocksByBlockID[us.LocationBlockID];
-            Block prevBlock = Kache.Map.BlocksByBlockID[us.PrevLocationBlockID];
+            Block block = us.LocationBlockID == -1 ? null : Kache.Map.BlocksByBlockID[us.LocationBlockID];
+            Block prevBlock = us.PrevLocationBlockID == -1 ? null : Kache.Map.BlocksByBlockID[us.PrevLocationBlockID];
             // The original unit ID is passed in, so Kache.NewIDs is not advanced for loaded units.
             Unit u = CreateUnitAtPosition(us.UnitID, player, archetype, block, us.Alive==1, out numLeft);
             u.GameID = us.GameID;
@@ -668,23 +668,22 @@ namespace BriveVia.Engine.Business
                         continue;
                     if (etr.Value.Effected.BonusBaneStat != null)
                         if (etr.Value.Effected.BonusBaneStat == WESS.StatTypes.ConcealmentLevel)
-                            if ((int)etr.Value.Effected.BonusBaneStat > 0)
+                            if (etr.Value.Effected.BonusBaneValue > 0)
                                 preventFoundRemovalSwithes.Add(etr.Key);
                     if (attacker && etr.Value.Effected.BreaksOnAttack)
                         if (!preventFoundRemovalSwithes.Contains(etr.Key))
                             preventFoundRemovalSwithes.Add(etr.Key);
                 }
-                // This check sits inside the loop, so it returns after the first effect that marks
-                // anything. Only those effects are removed, and removing them while still
-                // iterating over the same dictionary is not reached.
-                if (preventFoundRemovalSwithes.Count > 0)
-                {
-                    foreach (int effectID in preventFoundRemovalSwithes)
-                        unit.EffectedByEffectID.Remove(effectID);
-                    if (unit.GameObjectName().StartsWith("Clo"))
-                        Lo.g(new object[] { "RemoveBreakingEffects true", unit });
-                    return true;
-                }
+            }
+            // Every marked effect is removed once the loop is done, as a dictionary cannot change
+            // while it is being iterated.
+            if (preventFoundRemovalSwithes.Count > 0)
+            {
+                foreach (int effectID in preventFoundRemovalSwithes)
+                    unit.EffectedByEffectID.Remove(effectID);
+                if (unit.GameObjectName().StartsWith("Clo"))
+                    Lo.g(new object[] { "RemoveBreakingEffects true", unit });
+                return true;
             }
             if (unit.GameObjectName().StartsWith("Clo"))
                 Lo.g(new object[] { "RemoveBreakingEffects false", unit });

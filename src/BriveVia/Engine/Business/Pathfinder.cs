@@ -345,7 +345,7 @@ namespace BriveVia.Engine.Business
 
         public static float? DistanceLinear(Block fromBlock, Block toBlock)
         {
-            return Pathfinder.DistanceLinear(fromBlock, toBlock);
+            return Pathfinder.DistanceLinear(fromBlock?.ToVector3, toBlock?.ToVector3);
         }
 
         /// <summary>

@@ -42,9 +42,7 @@ namespace BriveVia.Engine.Business
             ExperiencePoints = 0;
             GameID = gameID;
             HealthPoints = at.HealthPoints;
-            // Alive is always set true here, so the alive argument only reaches the log line
-            // above.
-            Alive = true;
+            Alive = alive;
             ManaPoints = at.ManaPoints;
 			MovePoints = at.MovePoints;
             PlayerID = playerID;
@@ -231,10 +229,10 @@ namespace BriveVia.Engine.Business
                 Effect effectAura = pair.Value.EmmitedAura();
                 if (effectAura == null) continue;
                 if (effectAura.Auraed == null) continue;
-                // An aura flagged to enemies skips emitters of this player, and an aura flagged to
-                // friends skips emitters of other players.
-                if (effectAura.Auraed.EmitsToEnemies && pair.Value.PlayerID == PlayerID) continue;
-                if (effectAura.Auraed.EmitsToFriends && pair.Value.PlayerID != PlayerID) continue;
+                // An aura flagged to enemies only skips emitters of this player, and one flagged to
+                // friends only skips emitters of other players; one flagged to both reaches either.
+                if (effectAura.Auraed.EmitsToEnemies && !effectAura.Auraed.EmitsToFriends && pair.Value.PlayerID == PlayerID) continue;
+                if (effectAura.Auraed.EmitsToFriends && !effectAura.Auraed.EmitsToEnemies && pair.Value.PlayerID != PlayerID) continue;
 
                 bool allow = true;
                 if (effectAura.Auraed.EmitRange.HasValue)
@@ -580,9 +578,9 @@ namespace BriveVia.Engine.Business
             if (HealthPoints <= 0)
             {
                 Killed();
+                // Killed has set mana to 0, and a dead unit regains none.
+                return;
             }
-            // Mana is still changed after death. On death Killed has set it to 0, so a positive mp
-            // raises it again.
             ManaPoints = ManaPoints + mp;
             if (ManaPoints >= this.Archetype.ManaPoints)
             {

@@ -14,6 +14,13 @@ namespace BriveVia.Engine.Data
     public static class XXX
     {
         /// <summary>
+        /// Serializers built with extra types are not cached by XmlSerializer, and each one
+        /// generates an assembly that is never unloaded, so these are built once and reused.
+        /// </summary>
+        private static readonly XmlSerializer TurnSerializer = new XmlSerializer(typeof(Turn), new[] { typeof(Block), typeof(Point) });
+        private static readonly XmlSerializer LoadGameDataSerializer = new XmlSerializer(typeof(LoadGameData), new[] { typeof(Block), typeof(Point) });
+
+        /// <summary>
         /// Cheap slipstream processor.
         /// </summary>
         public static void Dummy()
@@ -140,8 +147,7 @@ namespace BriveVia.Engine.Data
             if (string.IsNullOrEmpty(xml))
                 return null;
             // Block and Point are passed as extra known types for deserializing.
-            var requiredActivityTypes = new[] { typeof(Block), typeof(Point) };
-            var serializer = new XmlSerializer(typeof(Turn), requiredActivityTypes);
+            var serializer = TurnSerializer;
             var queue = new Turn();
             using (XmlReader reader = new XmlTextReader(new StringReader(xml)) { XmlResolver = null })
             {
@@ -162,8 +168,7 @@ namespace BriveVia.Engine.Data
                 if (message == null)
                     return null;
                 // Same extra types, Block and Point, as DeserializeLoadGameData.
-                var requiredActivityTypes = new[] { typeof(Block), typeof(Point) };
-                var serializer = new XmlSerializer(typeof(LoadGameData), requiredActivityTypes);
+                var serializer = LoadGameDataSerializer;
                 var settings = new XmlWriterSettings();
                 settings.Encoding = new UnicodeEncoding(false, false); // no BOM in a .NET string
 				settings.Indent = false;
@@ -191,8 +196,7 @@ namespace BriveVia.Engine.Data
             Lo.g("DeserializeLoadGameData", xml);
             if (string.IsNullOrEmpty(xml))
                 return null;
-            var requiredActivityTypes = new[] { typeof(Block), typeof(Point) };
-            var serializer = new XmlSerializer(typeof(LoadGameData), requiredActivityTypes);
+            var serializer = LoadGameDataSerializer;
             using (XmlReader reader = new XmlTextReader(new StringReader(xml)) { XmlResolver = null })
             {
                 var t = (LoadGameData)serializer.Deserialize(reader);

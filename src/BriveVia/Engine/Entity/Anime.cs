@@ -72,7 +72,7 @@ namespace BriveVia.Engine.Entity
             MoveToSideAfterDeath = -14,
             GetHitEnergy = -15,
             GetHitProjectile = -16,
-            DeathMove = -15
+            DeathMove = -17
         }
         public enum MissileSize : int
         {

@@ -60,9 +60,12 @@ namespace BriveVia.Engine.Entity
             }
         }
 
+        /// <summary>
+        /// Taken from the BlockID, which Equals compares, so equal blocks hash alike.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return BlockID;
         }
 
         /// <summary>

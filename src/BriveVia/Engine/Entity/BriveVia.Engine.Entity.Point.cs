@@ -69,7 +69,7 @@ namespace BriveVia.Engine.Entity {
 			if (ReferenceEquals(o, null)) {
 				return false;
 			}
-			return GetHashCode() == o.GetHashCode();
+			return this.X == o.X && this.Y == o.Y && this.Z == o.Z;
 		}
 
 		public Point Copy() {
@@ -124,9 +124,9 @@ namespace BriveVia.Engine.Entity {
 		}
 		public static Point operator ++(Point left) {
 			return new Point() {
-				X = left.X + left.X,
-				Y = left.Y + left.Y,
-				Z = left.Z + left.Z
+				X = left.X + 1,
+				Y = left.Y + 1,
+				Z = left.Z + 1
 			};
 		}
 
@@ -151,9 +151,9 @@ namespace BriveVia.Engine.Entity {
 
 		public static Point operator --(Point left) {
 			return new Point() {
-				X = left.X - left.X,
-				Y = left.Y - left.Y,
-				Z = left.Z - left.Z
+				X = left.X - 1,
+				Y = left.Y - 1,
+				Z = left.Z - 1
 			};
         }
 
