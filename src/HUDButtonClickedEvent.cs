@@ -35,8 +35,8 @@ public class HUDButtonClickedEvent : MonoBehaviour
 
   public void BackColor(Color color)
   {
-    // Once locked by SetCastable No or AuraOn, the background keeps its red or yellow; TextColor
-    // ignores this lock.
+    // Once locked by SetCastable No or AuraOn, the background keeps its red or yellow until
+    // SetCastable Yes; TextColor ignores this lock.
     if (NoColorChange) return;
 
     if (gameObject.GetComponent<GUITexture>() != null) gameObject.GetComponent<GUITexture>().color = color;
@@ -99,17 +99,16 @@ public class HUDButtonClickedEvent : MonoBehaviour
     Castable = canCast;
     CastableReason = reason;
     // Colour is set before the lock because BackColor does nothing while NoColorChange is true;
-    // for Yes, ResetBack runs while any lock is still on, so only the text gets reset.
+    // for Yes, the lock and the red press feedback are cleared first, so the background is reset too.
     switch (canCast)
     {
       case DWESS.CanCast.Yes:
-        ResetBack();
         NoColorChange = false;
+        MakeRed = false;
+        ResetBack();
         break;
       case DWESS.CanCast.No:
         BackColor(Red);
-        // MakeRed is never cleared again here, so presses stay red even after the button becomes
-        // castable.
         MakeRed = true;
         NoColorChange = true;
         break;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text.RegularExpressions;
+using SydeNia.Device.Constant;
 using SydeNia.Device.Entity;
 using UnityEngine;
 using Xunit;
@@ -90,6 +91,32 @@ namespace SydeNia.Tests
 			Assert.Contains("UpScore: Victory: Kill all humans", game.Screen());
 			Assert.Equal(16, game.Units("r"));
 			Assert.Equal(16, game.Units("bgy"));
+		}
+
+		/// <summary>A terrain preview on a square, once removed, leaves the square's own terrain, which
+		/// can still be selected.</summary>
+		[Fact]
+		public void TerrainPreviewLeavesTheSquaresOwnTerrain()
+		{
+			var game = BoardJob.Fresh().NewGame();
+			string board = game.Board();
+			KD.MapDisplayControl.SetTempTerrainType(KD.GameControl.GetBlock(10), SydeNia.Engine.Entity.TerrainTypes.Mountain);
+			KD.MapDisplayControl.DestroyTemp();
+			game.Play("GridBlock10");
+			Assert.Contains("GameText: Select place to move Foot Soldier", game.Screen());
+			Assert.Equal(board, game.Board());
+		}
+
+		/// <summary>The tutorial's unit placement, with no selector button clicked, places the unit in a
+		/// game set up as a new game sets it up before deploying.</summary>
+		[Fact]
+		public void TutorialPlacementPlacesAUnit()
+		{
+			var game = BoardJob.Fresh();
+			KD.GameControl.SetupSinglePlayerGame(1, SydeNia.Engine.Constant.DWESS.MapType.Normal, BriveVia.Engine.Constant.WESS.TeamColor.Red,
+				SydeNia.Engine.Constant.DWESS.Strat.Neutral, SydeNia.Engine.Entity.Players.Player1, SydeNia.Engine.Entity.Players.Player2, false);
+			KD.UnitPlacement.TutorialUnitPlacement(SydeNia.Engine.Entity.Archetypes.Queen, KD.GameControl.GetBlock(27), KD.GameControl.PlayingAsHuman);
+			Assert.Equal("Qr", game.Mark(27));
 		}
 	}
 }

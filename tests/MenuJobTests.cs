@@ -61,6 +61,15 @@ namespace SydeNia.Tests
 			Assert.Equal(ESS.Mode.Game, ESS.CurrentMode);
 			Assert.Equal(16, game.Units("r"));
 
+			// The menu key E, held over frames, opens the game menu once, on its release.
+			foreach (var held in new[] { true, true, false })
+			{
+				StandIn.SetInput(held: held ? new[] { KeyCode.E } : null, released: held ? null : new[] { KeyCode.E });
+				game.Frames(1);
+			}
+			Assert.True(game.Shown("HUDGameMenu"));
+			game.Play("Cancel");
+
 			game.Play("UpShowGameMenu", "GMMainMenu");
 			Assert.StartsWith("Panels: HUDMainMenu\n", game.Screen().Replace("\r", ""));
 			Assert.Equal(0, game.Units("rbgy"));
@@ -137,6 +146,14 @@ namespace SydeNia.Tests
 			StandIn.SetInput(mouseUp: true, mousePosition: new Vector3(0, 250, 0));
 			game.Frames(1);
 			Assert.Equal(20f, KD.MainScene.HUDHelpUnitsScroller.transform.localPosition.y);
+
+			// A finger dragged 250 pixels up over several frames moves it 20 more.
+			foreach (var (phase, y) in new[] { (TouchPhase.Began, 0f), (TouchPhase.Moved, 125f), (TouchPhase.Moved, 250f), (TouchPhase.Ended, 250f) })
+			{
+				StandIn.SetInput(touches: new[] { new Touch(phase, new Vector2(0, y)) });
+				game.Frames(1);
+			}
+			Assert.Equal(40f, KD.MainScene.HUDHelpUnitsScroller.transform.localPosition.y);
 
 			game.Play("Cancel");
 			Assert.False(game.Shown("HUDHelpUnits"));

@@ -133,8 +133,9 @@ namespace SydeNia.Tests
 			Assert.Null(PhotonNetwork.room);
 		}
 
-		/// <summary>An opponent joins the master's room: the master picks victory, map and colour, its
-		/// game starts; the opponent's army arrives, then its turn after the master's, and is applied.</summary>
+		/// <summary>An opponent joins the master's room: the master picks victory, map and colour and
+		/// waits; its game starts when the opponent's army arrives; the opponent's turn after the
+		/// master's is applied.</summary>
 		[Fact]
 		public void OpponentJoins_MastersGameStartsAndAReceivedTurnIsApplied()
 		{
@@ -142,13 +143,16 @@ namespace SydeNia.Tests
 			Assert.Contains("WWWStatus: New player connected.", game.Screen());
 			Assert.True(game.Shown("HUDVictory"));
 			game.Play("VicRegicide", "MapPlains", "ColorBlue");
-			Assert.Equal(ESS.Mode.Game, ESS.CurrentMode);
-			Assert.Contains("GameText: Your turn", game.Screen());
-			Assert.Contains("UpScore: Victory: Regicide", game.Screen());
+			Assert.NotEqual(ESS.Mode.Game, ESS.CurrentMode);
+			Assert.Equal(WWWState.WaitingForUnitsAndTerrain, KD.WWW.Status);
+			Assert.Contains("GameText: Awaiting opponent to finish placement stage", game.Screen());
 			Assert.Equal(16, game.Units("b"));
 			Assert.Equal(0, game.Units("rgy"));
 
 			game.Receive("OnReceiveUnitsAndTerrain", OnlineJob.Army(false, KD.GameControl.Cached.Map));
+			Assert.Equal(ESS.Mode.Game, ESS.CurrentMode);
+			Assert.Contains("GameText: Your turn", game.Screen());
+			Assert.Contains("UpScore: Victory: Regicide", game.Screen());
 			Assert.Equal(16, game.Units("rgy"));
 			game.Play("GridBlock8", "GridBlock16");
 			Assert.Contains("GameText: Opponent's turn", game.Screen());

@@ -192,6 +192,19 @@ namespace SydeNia.Tests
 			Assert.Contains("HTUHP: HP: 10", game.Screen());
 		}
 
+		/// <summary>4. An ability button refused (red) and then castable again is white again.</summary>
+		[Fact]
+		public void AbilityButtonCastableAgainLosesItsRed()
+		{
+			BoardJob.Fresh();
+			HUDButtonClickedEvent button = KD.UnitAbility.HUA1;
+			var image = button.gameObject.AddComponent<UnityEngine.UI.Image>();
+			button.SetCastable(SydeNia.Engine.Constant.DWESS.CanCast.No, "Not enough mana!");
+			Assert.Equal(HUDButtonClickedEvent.Red, image.color);
+			button.SetCastable(SydeNia.Engine.Constant.DWESS.CanCast.Yes, "");
+			Assert.Equal(HUDButtonClickedEvent.White, image.color);
+		}
+
 		/// <summary>5. At each level the computer plays after the human's move and hands the turn back: the
 		/// save after its turn (at the chosen level) gives the human the move, and the moved unit has its
 		/// move points again. The computer always moves or strikes.</summary>

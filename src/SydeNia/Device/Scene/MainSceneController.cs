@@ -514,13 +514,13 @@ namespace SydeNia.Device.Scene
             #region Keyboard events
 
             // Escape or a menu key quits from the main menu and opens the game menu during play.
-            // On any other screen it acts as that screen's Cancel.
+            // On any other screen it acts as that screen's Cancel. Each acts once, on its release.
             if
             (
             Input.GetKeyUp(KeyCode.Escape)
-            || Input.GetKey(KeyCode.Menu)
-            || Input.GetKey(KeyCode.E)
-            || Input.GetKey(KeyCode.M)
+            || Input.GetKeyUp(KeyCode.Menu)
+            || Input.GetKeyUp(KeyCode.E)
+            || Input.GetKeyUp(KeyCode.M)
             )
             {
                 switch (ESS.CurrentMode)
@@ -784,8 +784,8 @@ namespace SydeNia.Device.Scene
             { return; }
 
             Vector3? currentSwipe = null;
-            // A single touch is measured from where it began. Anything else falls back to the
-            // mouse position.
+            // A single touch is measured from where it began or was last scrolled to. Anything
+            // else falls back to the mouse position.
             if (Input.touchCount == 1 )
             {
                 Touch t = Input.GetTouch(0);
@@ -819,6 +819,9 @@ namespace SydeNia.Device.Scene
             // grid button is ignored, so a tap is not also read as a scroll.
             if ((myTicks - LastClickTime) < (UH.UpdateTick * 1000000))
             { return; }
+            // The next frame of the same drag is measured from here, so each frame scrolls by its
+            // own movement only.
+            FirstPressPos = SecondPressPos;
 
             currentSwipe.Value.Normalize();
 
@@ -1647,15 +1650,15 @@ namespace SydeNia.Device.Scene
         }
 
         /// <summary>
-        /// Once we are waiting for the opponent's units and terrain, the game starts; the master client takes the first turn.
+        /// Once we are waiting for the opponent's units and terrain and they have arrived, the game starts; the master client takes the first turn.
         /// </summary>
         public void PostWWWPlayerUnitsTerrainReceived()
         {
             Lo.g("PostWWWPlayerUnitsTerrainReceived");
             // This runs every frame from Update while waiting. It only proceeds while the status
-            // is WaitingForUnitsAndTerrain, and it changes the status itself, so the game start
-            // happens once.
-            if (KD.WWW.Status != WWWState.WaitingForUnitsAndTerrain)
+            // is WaitingForUnitsAndTerrain and the opponent's units have arrived, and it changes
+            // the status itself, so the game start happens once.
+            if (KD.WWW.Status != WWWState.WaitingForUnitsAndTerrain || KD.GameControl.GetUnitsForPlayer(KD.GameControl.PlayingAsOpponent.PlayerID).Count == 0)
             { return; }
 
                 ESS.CurrentMode = Mode.Game;

@@ -131,12 +131,11 @@ namespace SydeNia.Device.Scene
 		private void RedrawMap(Block b, bool temp, TerrainType tt)
 		{
 			GameObject go;	
-			var forward = new Quaternion(0,0,0,0); 			
+			var forward = new Quaternion(0,0,0,1); 			
 			
 			GameObject oldBlock;
-			// This runs for previews too, so a temporary preview also destroys the block's real
-			// model while the dictionary still points at it.
-			if(TerrainModelsByBlockID.TryGetValue(b.BlockID, out oldBlock))
+			// Only a permanent redraw replaces the block's model; a preview leaves it in place.
+			if(temp == false && TerrainModelsByBlockID.TryGetValue(b.BlockID, out oldBlock))
 				Destroy(oldBlock);
 			
 			if(tt.TerrainTypeID == TerrainTypes.Forest.TerrainTypeID)
@@ -318,7 +317,7 @@ namespace SydeNia.Device.Scene
 			var rot = new Quaternion(1, 1, 1, 0);
 			var go = (GameObject)GameObject.Instantiate(model, pos, rot);
 			
-			rot = new Quaternion(0,0,0,0);
+			rot = new Quaternion(0,0,0,1);
 			if(face == SydeNia.Device.Entity.ESS.Direction.N)
 			{
 				go.transform.rotation = rot;
@@ -351,16 +350,16 @@ namespace SydeNia.Device.Scene
 			{
 			case TeamColor.Red:
 			default:
-				halo = (GameObject)GameObject.Instantiate(this.HaloRed, new Vector3(0,3,0), new Quaternion(0,0,0,0));;
+				halo = (GameObject)GameObject.Instantiate(this.HaloRed, new Vector3(0,3,0), new Quaternion(0,0,0,1));;
 			break;		
 			case TeamColor.Blue:
-				halo = (GameObject)GameObject.Instantiate(this.HaloBlue, new Vector3(0,3,0), new Quaternion(0,0,0,0));;
+				halo = (GameObject)GameObject.Instantiate(this.HaloBlue, new Vector3(0,3,0), new Quaternion(0,0,0,1));;
 			break;		
 			case TeamColor.Yellow:
-				halo = (GameObject)GameObject.Instantiate(this.HaloYellow, new Vector3(0,3,0), new Quaternion(0,0,0,0));;
+				halo = (GameObject)GameObject.Instantiate(this.HaloYellow, new Vector3(0,3,0), new Quaternion(0,0,0,1));;
 			break;		
 			case TeamColor.Green:
-				halo = (GameObject)GameObject.Instantiate(this.HaloGreen, new Vector3(0,3,0), new Quaternion(0,0,0,0));;
+				halo = (GameObject)GameObject.Instantiate(this.HaloGreen, new Vector3(0,3,0), new Quaternion(0,0,0,1));;
 			break;		
 			}
 			

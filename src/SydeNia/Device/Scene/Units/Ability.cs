@@ -645,9 +645,9 @@ namespace SydeNia.Device.Scene.Units
 						KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.PlayingAsOpponent.PlayerID, KD.GameControl.Cached) ?? 0;
 				}
 			}
-			// Victim animations start after the acting unit's time plus delayNextMove, and each
-			// one's duration is added on top. For example, 800 for the attacker plus hit
-			// animations of 300 and 400 returns 1500.
+			// Victim animations all start after the acting unit's time plus delayNextMove and run
+			// side by side, so the longest one counts. For example, 800 for the attacker plus hit
+			// animations of 300 and 400 returns 1200.
 			Int32 maxDelayToUse = turnTakesTotalTime;
 			
 			if (victims != null)
@@ -681,18 +681,18 @@ namespace SydeNia.Device.Scene.Units
 						{
 							if (victim.DeltaHP < 0 || victim.DeltaMana < 0)
 							{
-								maxDelayToUse += KD.UnitAnimation.AnimeStart_GetHit(turnTakesTotalTime + delayNextMove, victim.Unit,
-									victim.FacePoint, victim.Attack, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached) ?? 0;
+								maxDelayToUse = System.Math.Max(maxDelayToUse, turnTakesTotalTime + (KD.UnitAnimation.AnimeStart_GetHit(turnTakesTotalTime + delayNextMove, victim.Unit,
+									victim.FacePoint, victim.Attack, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached) ?? 0));
 							}
 							else
 							{
-								maxDelayToUse += KD.UnitAnimation.AnimeStart_Buffed(turnTakesTotalTime + delayNextMove, victim.Unit, victim.FacePoint, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached) ?? 0;
+								maxDelayToUse = System.Math.Max(maxDelayToUse, turnTakesTotalTime + (KD.UnitAnimation.AnimeStart_Buffed(turnTakesTotalTime + delayNextMove, victim.Unit, victim.FacePoint, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached) ?? 0));
 							}
 						}
 						else
 						{
-							maxDelayToUse += KD.UnitAnimation.AnimeStart_Death(turnTakesTotalTime + delayNextMove, victim.Unit,
-								KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.PlayingAsOpponent.PlayerID, KD.GameControl.Cached) ?? 0;
+							maxDelayToUse = System.Math.Max(maxDelayToUse, turnTakesTotalTime + (KD.UnitAnimation.AnimeStart_Death(turnTakesTotalTime + delayNextMove, victim.Unit,
+								KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.PlayingAsOpponent.PlayerID, KD.GameControl.Cached) ?? 0));
 						}
 					}
 				}

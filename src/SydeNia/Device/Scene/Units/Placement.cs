@@ -321,8 +321,11 @@ namespace SydeNia.Device.Scene.Units
             KD.MapDisplayControl.PlaceUnitAtPointForUnitPlacementPhase(this.SettingArchetype, b, true, u.UnitID, dir, this.SettingForPlayer);
             KD.UnitAnimation.DrawHPMana(u, 0, 0, 0, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached);
             // Called from TutorialUnitPlacement without a prior selector click, CurrentSelectedTN
-            // may still be null here.
-            this.CurrentSelectedTN.gameObject.SetActive(false);
+            // may still be null here, and there is no selector button to hide.
+            if (this.CurrentSelectedTN != null)
+            {
+                this.CurrentSelectedTN.gameObject.SetActive(false);
+            }
 
             return KD.GameControl.GetUnitCount(this.SettingForPlayer) == 8;
         }
