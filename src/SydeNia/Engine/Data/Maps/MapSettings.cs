@@ -285,10 +285,10 @@ namespace SydeNia.Engine.Data.Maps
             public const int MaxMountainAuto = 24;
             public const int MaxCastleAuto = 0;
             /// <summary>
-            /// Unlike the other lists, this one names tiles only on row 2. 16, 17, 22 and 23 are
-            /// mountains; 18 and 21 are the grass tiles next to them.
+            /// The ridge ends on rows 2 and 5: 16, 17, 22, 23 and 40, 41, 46, 47 are mountains; 18,
+            /// 21, 42 and 45 are the pass tiles next to them.
             /// </summary>
-            public static int[] RemoveFromStartingPoints = new int[] { 16, 17, 18, 21, 22, 23 };
+            public static int[] RemoveFromStartingPoints = new int[] { 16, 17, 18, 21, 22, 23, 40, 41, 42, 45, 46, 47 };
             private static TerrainType[] _PresetTerrains = null;
             public static TerrainType[] PresetTerrains
             {
