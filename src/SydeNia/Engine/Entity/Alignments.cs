@@ -22,8 +22,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_AlignmentTypesByID != null)
-					return _AlignmentTypesByID;
+				lock (Lock)
+					if (_AlignmentTypesByID != null)
+						return _AlignmentTypesByID;
 
 				// Same double-checked lazy build as the other lookup tables. The return inside the
 				// lock hands back the table this thread just built.

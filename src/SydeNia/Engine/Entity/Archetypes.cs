@@ -28,16 +28,17 @@ namespace SydeNia.Engine.Entity {
 		/// </summary>
 		public static Dictionary<int,Dictionary<int,int>> ArchetypesMaxCountAllowed
 		{
-			// Fast path without the lock. A non-null field means a thread already assigned the
-			// table, and the cached instance is returned.
+			// The first check takes the lock too. A non-null field means a thread already
+			// assigned and filled the table, and the cached instance is returned.
 			get {
 				//	If static initializer
-				if (Archetypes._ArchetypesMaxCountAllowed != null)
-				{
-					// Every caller after the first gets this same dictionary instance, so a change
-					// a caller makes to it is seen by all others.
-					return Archetypes._ArchetypesMaxCountAllowed;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._ArchetypesMaxCountAllowed != null)
+					{
+						// Every caller after the first gets this same dictionary instance, so a change
+						// a caller makes to it is seen by all others.
+						return Archetypes._ArchetypesMaxCountAllowed;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -72,9 +73,8 @@ namespace SydeNia.Engine.Entity {
 						Archetypes._ArchetypesMaxCountAllowed[i].Add(Archetypes.Queen.ArchetypeID, 1);
 						Archetypes._ArchetypesMaxCountAllowed[i].Add(Archetypes.Dragonknight.ArchetypeID, 1);
 					}
-					// The field is assigned before the loop fills it. A reader on the lock-free
-					// fast path in another thread can therefore receive the dictionary while it is
-					// still being filled.
+					// The field is assigned before the loop fills it, so a reader in another
+					// thread waits on the lock of the first check until it is filled.
 					return Archetypes._ArchetypesMaxCountAllowed;
 				}
 			}
@@ -90,16 +90,17 @@ namespace SydeNia.Engine.Entity {
 		/// </summary>
 		public static Dictionary<int,BriveVia.Engine.Entity.Archetype> ArchetypesByID
 		{
-			// Same double-checked pattern as the limits table: a lock-free read first, then a
-			// second check under the lock.
+			// Same double-checked pattern as the limits table: a read under the lock first, then
+			// a second check under the lock before the build.
 			get {
 				//	If static initializer
-				if (Archetypes._ArchetypesByArchetypeID != null)
-				{
-					// Returns the cached table; the unit objects inside it are the shared
-					// singletons, not copies.
-					return Archetypes._ArchetypesByArchetypeID;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._ArchetypesByArchetypeID != null)
+					{
+						// Returns the cached table; the unit objects inside it are the shared
+						// singletons, not copies.
+						return Archetypes._ArchetypesByArchetypeID;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -140,14 +141,15 @@ namespace SydeNia.Engine.Entity {
 		/// </summary>
 		public static Dictionary<int,ArchetypeExt> ArchetypeExtsByArchetypeID
 		{
-			// Lock-free fast path; the value is set only once, under the lock.
+			// Both checks take the lock; the value is set only once, under the lock.
 			get {
 				//	If static initializer
-				if (Archetypes._ArchetypeExtsByArchetypeID != null)
-				{
-					// Returns the shared cached table.
-					return Archetypes._ArchetypeExtsByArchetypeID;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._ArchetypeExtsByArchetypeID != null)
+					{
+						// Returns the shared cached table.
+						return Archetypes._ArchetypeExtsByArchetypeID;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -168,8 +170,8 @@ namespace SydeNia.Engine.Entity {
 					Archetypes._ArchetypeExtsByArchetypeID.Add(Archetypes.Queen.ArchetypeID, Archetypes.Queen);
 					Archetypes._ArchetypeExtsByArchetypeID.Add(Archetypes.Bishop.ArchetypeID, Archetypes.Bishop);
 					Archetypes._ArchetypeExtsByArchetypeID.Add(Archetypes.Knight.ArchetypeID, Archetypes.Knight);
-					// The field was assigned before it was filled, so the same partial-visibility
-					// window as in the other tables applies here.
+					// The field was assigned before it was filled; as in the other tables, the
+					// locked first check keeps other threads from reading it partly filled.
 					return Archetypes._ArchetypeExtsByArchetypeID;
 				}
 			}
@@ -184,16 +186,17 @@ namespace SydeNia.Engine.Entity {
 		public static ArchetypeExt Dragonknight
 		{
 			// Builds the Dragonknight on first read. The object is published to the field before
-			// its terrain, defence and attack tables are filled, so only a caller that takes the
-			// lock sees it complete.
+			// its terrain, defence and attack tables are filled, so both checks take the lock and
+			// another thread sees it only complete.
 			get {
 				//	If static initializer
-				if (Archetypes._Dragonknight != null)
-				{
-					// Shared singleton: changes made through this reference affect every unit
-					// table that holds it.
-					return Archetypes._Dragonknight;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._Dragonknight != null)
+					{
+						// Shared singleton: changes made through this reference affect every unit
+						// table that holds it.
+						return Archetypes._Dragonknight;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -375,11 +378,12 @@ namespace SydeNia.Engine.Entity {
 			// Builds the Queen on first read, under the shared class lock.
 			get {
 				//	If static initializer
-				if (Archetypes._Queen != null)
-				{
-					// Same instance on every read.
-					return Archetypes._Queen;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._Queen != null)
+					{
+						// Same instance on every read.
+						return Archetypes._Queen;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -538,11 +542,12 @@ namespace SydeNia.Engine.Entity {
 			// and running units pay 10 there, because its TravelType is Fly.
 			get {
 				//	If static initializer
-				if (Archetypes._Bishop != null)
-				{
-					// Same shared instance on every read.
-					return Archetypes._Bishop;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._Bishop != null)
+					{
+						// Same shared instance on every read.
+						return Archetypes._Bishop;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -699,11 +704,12 @@ namespace SydeNia.Engine.Entity {
 			// the Dragonknight.
 			get {
 				//	If static initializer
-				if (Archetypes._Knight != null)
-				{
-					// Same shared instance on every read.
-					return Archetypes._Knight;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._Knight != null)
+					{
+						// Same shared instance on every read.
+						return Archetypes._Knight;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -860,11 +866,12 @@ namespace SydeNia.Engine.Entity {
 			// against 1 or more for lighter units.
 			get {
 				//	If static initializer
-				if (Archetypes._RookHeavyKnight != null)
-				{
-					// Same shared instance on every read.
-					return Archetypes._RookHeavyKnight;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._RookHeavyKnight != null)
+					{
+						// Same shared instance on every read.
+						return Archetypes._RookHeavyKnight;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -1019,11 +1026,12 @@ namespace SydeNia.Engine.Entity {
 			// ScoringValue, 50.
 			get {
 				//	If static initializer
-				if (Archetypes._PawnFootSoldier != null)
-				{
-					// Same shared instance on every read.
-					return Archetypes._PawnFootSoldier;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._PawnFootSoldier != null)
+					{
+						// Same shared instance on every read.
+						return Archetypes._PawnFootSoldier;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{
@@ -1173,11 +1181,12 @@ namespace SydeNia.Engine.Entity {
 			// terrain table, not from TravelType.
 			get {
 				//	If static initializer
-				if (Archetypes._PawnArcher != null)
-				{
-					// Same shared instance on every read.
-					return Archetypes._PawnArcher;
-				}
+				lock (Archetypes.Lock)
+					if (Archetypes._PawnArcher != null)
+					{
+						// Same shared instance on every read.
+						return Archetypes._PawnArcher;
+					}
 				//	Otherwise
 				lock (Archetypes.Lock)
 				{

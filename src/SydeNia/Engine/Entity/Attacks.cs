@@ -256,10 +256,11 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				// Double-checked lazy build: the unlocked check is the fast path, and the second
-				// check inside the lock stops two threads from both building the table.
-				if (_AttacksByID != null)
-					return _AttacksByID;
+				// Double-checked lazy build: the first check takes the lock too, so no reader gets
+				// the table half filled, and the second stops two threads from both building it.
+				lock (Lock)
+					if (_AttacksByID != null)
+						return _AttacksByID;
 
 				lock (Lock)
 				{

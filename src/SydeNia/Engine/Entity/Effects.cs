@@ -33,8 +33,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_EffectsByID != null)
-					return _EffectsByID;
+				lock (Lock)
+					if (_EffectsByID != null)
+						return _EffectsByID;
 
 				lock (Lock)
 				{

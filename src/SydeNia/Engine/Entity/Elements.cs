@@ -56,8 +56,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_ElementsByID != null)
-					return _ElementsByID;
+				lock (Lock)
+					if (_ElementsByID != null)
+						return _ElementsByID;
 
 				lock (Lock)
 				{

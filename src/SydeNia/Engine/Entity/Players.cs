@@ -42,8 +42,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_PlayersByPlayerID != null)
-					return _PlayersByPlayerID;
+				lock (Lock)
+					if (_PlayersByPlayerID != null)
+						return _PlayersByPlayerID;
 
 				lock (Lock)
 				{

@@ -19,8 +19,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_StartegiesByID != null)
-					return _StartegiesByID;
+				lock (Lock)
+					if (_StartegiesByID != null)
+						return _StartegiesByID;
 
 				// Unlike the files that return from inside the lock, this getter returns after the
 				// lock. The result is the same field either way.

@@ -103,8 +103,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_TerrainTypesByID != null)
-					return _TerrainTypesByID;
+				lock (Lock)
+					if (_TerrainTypesByID != null)
+						return _TerrainTypesByID;
 
 				lock (Lock)
 				{

@@ -30,8 +30,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_Regicide != null)
-					return _Regicide;
+				lock (Lock)
+					if (_Regicide != null)
+						return _Regicide;
 
 				lock (Lock)
 				{
@@ -53,8 +54,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_Dragoncide != null)
-					return _Dragoncide;
+				lock (Lock)
+					if (_Dragoncide != null)
+						return _Dragoncide;
 
 				lock (Lock)
 				{
@@ -74,8 +76,9 @@ namespace SydeNia.Engine.Entity
 		{
 			get
 			{
-				if (_CaptureCastle != null)
-					return _CaptureCastle;
+				lock (Lock)
+					if (_CaptureCastle != null)
+						return _CaptureCastle;
 
 				lock (Lock)
 				{
