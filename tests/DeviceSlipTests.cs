@@ -174,7 +174,7 @@ namespace SydeNia.Tests
 			mine.HealthPoints = 1;
 			KD.GameControl.CreateUnitAtPosition(101, PawnFootSoldier, KD.GameControl.GetBlock(35), Players.Player2, true, out _);
 			KD.WWW.GameOn = true;
-			KD.WWW.OnReceiveTurn(XXX.SerializeTurn(new Turn() { AttackerUnitID = 1, AttackIDUsed = FootSword.AttackID, ToBlockID = 27, TurnOver = true }));
+			KD.WWW.OnReceiveTurn(Serializer.SerializeTurn(new Turn() { AttackerUnitID = 1, AttackIDUsed = FootSword.AttackID, ToBlockID = 27, TurnOver = true }));
 			Assert.False(mine.Alive);
 			Assert.Equal("You lost!", KD.MainScene.GameOverWinner.text);
 			Assert.Equal(WWWState.GameOver, KD.WWW.Status);

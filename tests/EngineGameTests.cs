@@ -319,9 +319,9 @@ namespace SydeNia.Tests
 				Score = 1990, Level = 1, MapType = (int)MapType.Normal, Strat = (int)Strat.Neutral, VictoryType = (int)gc.Victory,
 				VictoryOptIDs = gc.VictoryOptID.Select(kv => new VictoryArray() { PlayerID = kv.Key, OptionID = kv.Value }).ToList(),
 			};
-			string xml = XXX.SerializeLoadGameData(lgd);
-			LoadGameData back = XXX.DeserializeLoadGameData(xml);
-			Assert.Equal(xml, XXX.SerializeLoadGameData(back));
+			string xml = Serializer.SerializeLoadGameData(lgd);
+			LoadGameData back = Serializer.DeserializeLoadGameData(xml);
+			Assert.Equal(xml, Serializer.SerializeLoadGameData(back));
 			var saved = back.Player2UnitsAndTerrain.UnitSerialized.Single();
 			Assert.Equal(new[] { foot.UnitID, 27, foot.HealthPoints, 1, Effects.Stun.EffectID }, new[] { saved.UnitID, saved.LocationBlockID, saved.HealthPoints, saved.Alive, saved.EffectedByEffectID.Single().EffectID });
 			Dictionary<int, int> opt = back.VictoryOptIDs.ToDictionary(v => v.PlayerID, v => v.OptionID);
@@ -348,18 +348,18 @@ namespace SydeNia.Tests
 			master.SetBlockTerrain(13, TerrainTypes.Mountain);
 			Unit foot = Put(master, PawnFootSoldier, 12, P1);
 			var slave = new GameControl();
-			slave.SetupMap(XXX.SerializeMap(master.GetMapSerializable()));
+			slave.SetupMap(Serializer.SerializeMap(master.GetMapSerializable()));
 			slave.SetupSinglePlayerGame(1, MapType.Plains, TeamColor.Blue, Strat.Neutral, P2, P1, true);
 			Assert.Equal(TerrainTypes.Water, slave.GetBlock(40).Terrain);
 			Unit mine = Put(slave, PawnFootSoldier, 20, P2);
 
-			UnitsAndTerrainSerializable uat = XXX.DeserializeUnitsAndTerrain(XXX.SerializeUnitsAndTerrain(master.GetUnitsAndTerrainForWWW(false, 1)));
+			UnitsAndTerrainSerializable uat = Serializer.DeserializeUnitsAndTerrain(Serializer.SerializeUnitsAndTerrain(master.GetUnitsAndTerrainForWWW(false, 1)));
 			Assert.Equal(new[] { 13, TerrainTypes.Mountain.TerrainTypeID }, uat.CustomTerrains.SelectMany(t => new[] { t.Blocked.BlockID, t.TerrainID }));
 			foreach (var us in uat.UnitSerialized)
 				slave.CreateUnitAtPosition(us.UnitID + 100, ArchetypesByID[us.ArchetypeID], slave.GetBlock(us.LocationBlockID), P1, us.Alive == 1, out _);
 			Assert.Equal(12, slave.GetUnit(foot.UnitID + 100).Location.BlockID);
 
-			Turn turn = XXX.DeserializeTurn(XXX.SerializeTurn(new Turn() { AttackerUnitID = foot.UnitID, AttackIDUsed = FootSword.AttackID, ToBlockID = 20, TurnOver = true }));
+			Turn turn = Serializer.DeserializeTurn(Serializer.SerializeTurn(new Turn() { AttackerUnitID = foot.UnitID, AttackIDUsed = FootSword.AttackID, ToBlockID = 20, TurnOver = true }));
 			Assert.NotNull(slave.WWWPlayer2Turn(turn));
 			Assert.False(mine.Alive);
 			Assert.Equal(20, slave.GetUnit(foot.UnitID + 100).Location.BlockID);

@@ -241,10 +241,10 @@ namespace SydeNia.Tests
 		[Fact]
 		public void ReadingTurnsReusesItsSerializer()
 		{
-			string turn = XXX.SerializeTurn(new Turn() { AttackerUnitID = 1, ToBlockID = 20, TurnOver = true });
-			XXX.DeserializeTurn(turn);
+			string turn = Serializer.SerializeTurn(new Turn() { AttackerUnitID = 1, ToBlockID = 20, TurnOver = true });
+			Serializer.DeserializeTurn(turn);
 			int loaded = System.AppDomain.CurrentDomain.GetAssemblies().Length;
-			Assert.Equal(20, XXX.DeserializeTurn(turn).ToBlockID);
+			Assert.Equal(20, Serializer.DeserializeTurn(turn).ToBlockID);
 			Assert.Equal(loaded, System.AppDomain.CurrentDomain.GetAssemblies().Length);
 		}
 

@@ -35,7 +35,7 @@ namespace SydeNia.Tests
 		public static string Army(bool master, BriveVia.Engine.Business.MapController map)
 		{
 			new DefinedForms().DeployFormation1(true, master, new Cache { Map = map }, out var p1, out var p2);
-			return XXX.SerializeUnitsAndTerrain(new UnitsAndTerrainSerializable
+			return Serializer.SerializeUnitsAndTerrain(new UnitsAndTerrainSerializable
 			{
 				CustomTerrains = new System.Collections.Generic.List<UnitsAndTerrainSerializable.TerrainSimple>(),
 				UnitSerialized = (master ? p1 : p2).Select((f, i) => new UnitsAndTerrainSerializable.UnitSerializable
@@ -49,7 +49,7 @@ namespace SydeNia.Tests
 		/// <summary>A turn of the other client: its unit (its own number) moved (attack -1) to the block.</summary>
 		public static string Move(int unitID, int toBlockID)
 		{
-			return XXX.SerializeTurn(new Turn { AttackerUnitID = unitID, AttackIDUsed = -1, ToBlockID = toBlockID, TurnOver = true });
+			return Serializer.SerializeTurn(new Turn { AttackerUnitID = unitID, AttackIDUsed = -1, ToBlockID = toBlockID, TurnOver = true });
 		}
 
 		/// <summary>The human wins with its next move (the opponent's units killed through the game
@@ -193,7 +193,7 @@ namespace SydeNia.Tests
 			game.Receive("OnVictoryTypeChoosen", (int)SydeNia.Engine.Entity.Victories.VictoryType.Regicide).Receive("OnMapTypeChoosen", (int)MapType.Plains);
 			Assert.True(game.Shown("HUDColor"));
 			var map = new MapLoader().CreateNewMap(MapType.Plains);
-			string[] setup = { "OnReceiveUnitsAndTerrain", OnlineJob.Army(true, map), "OnReceiveMap", XXX.SerializeMap(map.ToSerial()) };
+			string[] setup = { "OnReceiveUnitsAndTerrain", OnlineJob.Army(true, map), "OnReceiveMap", Serializer.SerializeMap(map.ToSerial()) };
 			for (int n = 0; n <= 2; n++)
 			{
 				if (n == colourAfter)

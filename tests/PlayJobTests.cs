@@ -92,7 +92,7 @@ namespace SydeNia.Tests
 		/// <summary>The saved game.</summary>
 		public static LoadGameData Save()
 		{
-			return XXX.DeserializeLoadGameData(PlayerPrefs.GetString("DragonknightGameData"));
+			return Serializer.DeserializeLoadGameData(PlayerPrefs.GetString("DragonknightGameData"));
 		}
 
 		/// <summary>An enemy foot soldier on 15 bashed by the rook on 7 (the archer on 15 killed to make room);

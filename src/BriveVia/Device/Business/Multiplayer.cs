@@ -851,7 +851,7 @@ namespace BriveVia.Device.Business
       Lo.g("www.PostColorChoice");
 
       MapSerializable m = GetMapSerializable();
-      String xml = XXX.SerializeMap(m);
+      String xml = Serializer.SerializeMap(m);
 
       photonView.RPC("OnReceiveMap", PhotonTargets.Others, new object[] { xml });
     }
@@ -898,7 +898,7 @@ namespace BriveVia.Device.Business
 
         UnitsAndTerrainSerializable uat = SendUnitsAndTerrain_GetUnitsAndTerrainForWWW();
 
-        string xml = XXX.SerializeUnitsAndTerrain(uat);
+        string xml = Serializer.SerializeUnitsAndTerrain(uat);
 
         photonView.RPC("OnReceiveUnitsAndTerrain", PhotonTargets.Others, new object[] { xml});
         this.Status = WWWState.WaitingForUnitsAndTerrain;
@@ -920,7 +920,7 @@ namespace BriveVia.Device.Business
         this.WWWStatus.text = "Setting up opponent's units.";
         Lo.g("SetupOpposingPlayerUnits");
 
-        UnitsAndTerrainSerializable uat = XXX.DeserializeUnitsAndTerrain(xml);
+        UnitsAndTerrainSerializable uat = Serializer.DeserializeUnitsAndTerrain(xml);
         OnReceiveUnitsAndTerrain_LoadUnitsAndTerrain(uat);
       }
       catch (Exception ex)
@@ -942,7 +942,7 @@ namespace BriveVia.Device.Business
       {
         this.WWWStatus.text = "Sending turn.";
         Lo.g("SendTurn");
-        String xml = XXX.SerializeTurn(turn);
+        String xml = Serializer.SerializeTurn(turn);
         photonView.RPC("OnReceiveTurn", PhotonTargets.Others, new object[] { xml});
         // Partial turns are sent too; control passes to the opponent only when TurnOver is set.
         if (turn.TurnOver)
@@ -968,7 +968,7 @@ namespace BriveVia.Device.Business
       try
       {
         this.WWWStatus.text = "Received turn.";
-        Turn turn = XXX.DeserializeTurn(xml);
+        Turn turn = Serializer.DeserializeTurn(xml);
         Lo.g("www.OnReceiveTurn", turn);
 
         OnReceiveTurn_WWWReceiveTurn(turn);

@@ -20,7 +20,7 @@ public class MultiplayerExt : BriveVia.Device.Business.Multiplayer
 
 	public MultiplayerExt()
 	{
-		BriveVia.Engine.Data.XXX.Dummy ();
+		BriveVia.Engine.Data.Serializer.Dummy ();
 		// Registers the rating key, the leaderboard constants and the version string with the base
 		// class.
 		Setup("DragonknightRating", Engine.Constant.CKE.Leaderboard.RatingWWW, Engine.Constant.CKE.Leaderboard.Easy, Engine.Constant.CKE.Leaderboard.Normal, Engine.Constant.CKE.Leaderboard.Hard, string.Empty,"SydeNia.1.0");

@@ -1761,7 +1761,7 @@ namespace SydeNia.Device.Scene
             lgd.VictoryOptIDs = victories;
             lgd.VictoryType = (int)KD.GameControl.Victory;
 
-            string s = BriveVia.Engine.Data.XXX.SerializeLoadGameData(lgd);
+            string s = BriveVia.Engine.Data.Serializer.SerializeLoadGameData(lgd);
             Lo.g(s);
 
             PlayerPrefs.SetString("DragonknightGameData", s);
@@ -1772,7 +1772,7 @@ namespace SydeNia.Device.Scene
             if (!PlayerPrefs.HasKey("DragonknightGameData"))
             { return (false); }
             string savedGameData = PlayerPrefs.GetString("DragonknightGameData");
-            BriveVia.Engine.Entity.LoadGameData lgd = BriveVia.Engine.Data.XXX.DeserializeLoadGameData(savedGameData);
+            BriveVia.Engine.Entity.LoadGameData lgd = BriveVia.Engine.Data.Serializer.DeserializeLoadGameData(savedGameData);
             if (lgd == null)
             {
                 return (false);

@@ -40,7 +40,7 @@ namespace SydeNia.Engine.Business
             // The saved XML goes through the same path as LoadGameData, so both load routes apply
             // terrain the same way.
             Lo.g("SyncMap");
-            var ldg = BriveVia.Engine.Data.XXX.DeserializeMap(xml);
+            var ldg = BriveVia.Engine.Data.Serializer.DeserializeMap(xml);
             return this.LoadMap(ldg);
         }
         public MapController LoadMap(LoadGameData ldg)

@@ -11,7 +11,7 @@ namespace BriveVia.Engine.Data
     /// <summary>
     /// Client-side serializer and deseriailzer. Uses XML on the wire.
     /// </summary>
-    public static class XXX
+    public static class Serializer
     {
         /// <summary>
         /// Serializers built with extra types are not cached by XmlSerializer, and each one
