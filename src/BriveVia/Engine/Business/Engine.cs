@@ -41,7 +41,7 @@ namespace BriveVia.Engine.Business
 
         public void NextTurn(int playerID)
         {
-            Lo.g(new object[] { "NextTurn", });
+            Lo.g("NextTurn");
             foreach (KeyValuePair<int, UnitController> ltbl in Kache.UnitControllers)
                 if (ltbl.Value.PlayerID == playerID)
                     ltbl.Value.NextTurn();
@@ -348,7 +348,7 @@ namespace BriveVia.Engine.Business
         /// </summary>
         public Unit CreateUnitFromLoadGame(UnitsAndTerrainSerializable.UnitSerializable us)
         {
-            Lo.g(new object[] { "CreateUnitFromLoadGame", });
+            Lo.g("CreateUnitFromLoadGame");
             Archetype archetype = Tables.Archetypes[us.ArchetypeID];
             int numLeft;
             Player player = Kache.GetPlayer(us.PlayerID);
@@ -399,7 +399,7 @@ namespace BriveVia.Engine.Business
         /// </summary>
         public Unit CreateUnitAtPosition(int? unitID, Player player, Archetype archetype, Block block, bool alive, out int numberLeft)
         {
-            Lo.g(new object[] { "CreateUnitAtPosition", "unitID=", unitID, "player=", player, "archetype=", archetype, "block=", block, "alive=", alive, });
+            Lo.g("CreateUnitAtPosition", "unitID=", unitID, "player=", player, "archetype=", archetype, "block=", block, "alive=", alive);
             if (!ArchetypesPlayerIDCountCreated.ContainsKey(player.PlayerID))
                 ArchetypesPlayerIDCountCreated.Add(player.PlayerID, new Dictionary<int, int>());
             if (!ArchetypesPlayerIDCountCreated[player.PlayerID].ContainsKey(archetype.ArchetypeID))
@@ -409,7 +409,7 @@ namespace BriveVia.Engine.Business
             {
                 if (block == null)
                 {
-                    Lo.g(new object[] { "CreateUnitAtPosition", "block null", });
+                    Lo.g("CreateUnitAtPosition", "block null");
                     return null;
                 }
                 try
@@ -417,20 +417,20 @@ namespace BriveVia.Engine.Business
                     TerrainType t = block.Terrain;
                     if (!archetype.AllowedTerrainByTerrainTypeID.ContainsKey(t.TerrainTypeID))
                     {
-                        Lo.g(new object[] { "CreateUnitAtPosition", "archetype not 1.AllowedTerrainByTerrainTypeID", block.Terrain.Name, });
+                        Lo.g("CreateUnitAtPosition", "archetype not 1.AllowedTerrainByTerrainTypeID", block.Terrain.Name);
                         foreach (KeyValuePair<int, ArchetypeAllowedTerrain> lt in archetype.AllowedTerrainByTerrainTypeID)
-                            Lo.g(new object[] { lt.Value.TerrainType.Name, });
+                            Lo.g(lt.Value.TerrainType.Name);
                         return null;
                     }
                     if (!ArchetypesMaxCountAllowedPlayer[player.PlayerID].ContainsKey(archetype.ArchetypeID))
                     {
-                        Lo.g(new object[] { "CreateUnitAtPosition", "archetype not 2.ArchetypesMaxCountAllowed", });
-                        Lo.g(new object[] { "player.PlayerID=", player.PlayerID, "archetype.ArchetypeID=", archetype.ArchetypeID, });
+                        Lo.g("CreateUnitAtPosition", "archetype not 2.ArchetypesMaxCountAllowed");
+                        Lo.g("player.PlayerID=", player.PlayerID, "archetype.ArchetypeID=", archetype.ArchetypeID);
                         foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
                         {
-                            Lo.g(new object[] { "t1.Key=", ltbl.Key, });
+                            Lo.g("t1.Key=", ltbl.Key);
                             foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                                Lo.g(new object[] { "t2.Key=", lt2.Key, "t2.Value", lt2.Value, });
+                                Lo.g("t2.Key=", lt2.Key, "t2.Value", lt2.Value);
                         }
                         return null;
                     }
@@ -439,14 +439,14 @@ namespace BriveVia.Engine.Business
                 {
                     if (!WESS.Production)
                     {
-                        Lo.g(new object[] { "\n\n\n", });
+                        Lo.g("\n\n\n");
                         foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
                         {
-                            Lo.g(new object[] { "tbl.key", ltbl.Key, });
+                            Lo.g("tbl.key", ltbl.Key);
                             foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                                Lo.g(new object[] { "t2.Key", lt2.Key, "t2.Value", lt2.Value, });
+                                Lo.g("t2.Key", lt2.Key, "t2.Value", lt2.Value);
                         }
-                        Lo.g(new object[] { "\n\n\n", });
+                        Lo.g("\n\n\n");
                     }
                     // Rethrowing with throw ie resets the exception's stack trace to this line.
                     throw ie;
@@ -455,32 +455,32 @@ namespace BriveVia.Engine.Business
                 // through dead units created earlier, are not stopped by this check.
                 if (ArchetypesPlayerIDCountCreated[player.PlayerID][archetype.ArchetypeID] == ArchetypesMaxCountAllowedPlayer[player.PlayerID][archetype.ArchetypeID])
                 {
-                    Lo.g(new object[] { "CreateUnitAtPosition", "ArchetypesPlayerIDCountCreated == ArchetypesMaxCountAllowed\n\n\n", });
+                    Lo.g("CreateUnitAtPosition", "ArchetypesPlayerIDCountCreated == ArchetypesMaxCountAllowed\n\n\n");
                     foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
                     {
-                        Lo.g(new object[] { "tbl.key", ltbl.Key, });
+                        Lo.g("tbl.key", ltbl.Key);
                         foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                            Lo.g(new object[] { "t2.Key", lt2.Key, "t2.Value", lt2.Value, });
+                            Lo.g("t2.Key", lt2.Key, "t2.Value", lt2.Value);
                     }
-                    Lo.g(new object[] { "\n\n\n", });
+                    Lo.g("\n\n\n");
                     return null;
                 }
             }
             if (unitID == null)
                 unitID = Kache.NewIDs++;
-            Lo.g(new object[] { "CreateUnitAtPosition", "unitID=", unitID, });
+            Lo.g("CreateUnitAtPosition", "unitID=", unitID);
             var uc = new UnitController(GameID, player.PlayerID, archetype, unitID.Value, block, alive, Kache);
             ArchetypesPlayerIDCountCreated[player.PlayerID][archetype.ArchetypeID]++;
             // This can go negative when dead units have pushed the count above the limit.
             numberLeft = ArchetypesMaxCountAllowedPlayer[player.PlayerID][archetype.ArchetypeID] - ArchetypesPlayerIDCountCreated[player.PlayerID][archetype.ArchetypeID];
-            Lo.g(new object[] { "CreateUnitAtPosition", "numberLeft=", numberLeft, });
+            Lo.g("CreateUnitAtPosition", "numberLeft=", numberLeft);
 
             return uc;
         }
 
         public void SetupPlayer(Player player)
         {
-            Lo.g(new object[] { "SetupPlayer", player, });
+            Lo.g("SetupPlayer", player);
             Kache.SetPlayerControllersByPlayerID(player);
             List<UnitController> us = Kache.GetUnitsByPlayerID(player.PlayerID);
             // A player with no units still gets an empty list registered, so later lookups by
@@ -492,7 +492,7 @@ namespace BriveVia.Engine.Business
 
         public Dictionary<int, Unit> GetPlayersUnitsByUnitID(int playerID)
         {
-            Lo.g(new object[] { "GetPlayersUnitsByUnitID", });
+            Lo.g("GetPlayersUnitsByUnitID");
             List<UnitController> ucs = Kache.GetUnitsByPlayerID(playerID);
             var un = new Dictionary<int, Unit>();
             foreach (UnitController uc in ucs)
@@ -502,7 +502,7 @@ namespace BriveVia.Engine.Business
 
         public int GetPlayersUnitsCount(int playerID)
         {
-            Lo.g(new object[] { "GetPlayersUnitsCount", });
+            Lo.g("GetPlayersUnitsCount");
             return GetPlayersUnitsByUnitID(playerID).Count;
         }
 
@@ -513,14 +513,14 @@ namespace BriveVia.Engine.Business
         /// </summary>
         public WESS.GameOver GameOver()
         {
-            Lo.g(new object[] { "IsGameOver", });
+            Lo.g("IsGameOver");
             WESS.GameOver gameOver = new WESS.GameOver();
             switch (VictoryType)
             {
                 case WESS.VictoryType.KillArchetype:
                     if (VictoryOptID == null)
                     {
-                        Lo.g(new object[] { "Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null ", });
+                        Lo.g("Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null ");
                         return gameOver;
                     }
                     int? archWon = null;
@@ -545,7 +545,7 @@ namespace BriveVia.Engine.Business
                 case WESS.VictoryType.CaptureTerrainType:
                     if (VictoryOptID == null)
                     {
-                        Lo.g(new object[] { "Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null ", });
+                        Lo.g("Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null Vicotry OptID == null ");
                         return gameOver;
                     }
                     // The game ends as soon as any live unit stands on its player's target
@@ -584,13 +584,13 @@ namespace BriveVia.Engine.Business
 
         public void Reset()
         {
-            Lo.g(new object[] { "Reset", });
+            Lo.g("Reset");
             Kache.Reset();
         }
 
         public UnitsAndTerrainSerializable GetUnitsAndTerrainForWWW(int playerID, List<int> terrainTypeIDsToSend, bool forSave)
         {
-            Lo.g(new object[] { "GetUnitsAndTerrainForWWW", });
+            Lo.g("GetUnitsAndTerrainForWWW");
             UnitsAndTerrainSerializable utagws = new UnitsAndTerrainSerializable();
             utagws.UnitSerialized = new List<UnitsAndTerrainSerializable.UnitSerializable>();
             utagws.CustomTerrains = new List<UnitsAndTerrainSerializable.TerrainSimple>();
@@ -641,7 +641,7 @@ namespace BriveVia.Engine.Business
                 return false;
             if (unitStillOpen)
             {
-                Lo.g(new object[] { "PlayerHasPlaysLeft", });
+                Lo.g("PlayerHasPlaysLeft");
                 return true;
             }
             return false;
@@ -653,7 +653,7 @@ namespace BriveVia.Engine.Business
         /// </summary>
         public bool RemoveBreakingEffects(Unit unit, bool attacker, Attack attackWith)
         {
-            Lo.g(new object[] { "RemoveBreakingEffects", });
+            Lo.g("RemoveBreakingEffects");
             List<int> attackingWithEffectIDs = new List<int>();
             if (attackWith != null &&
                 attackWith.ApplyEffects != null)
@@ -682,11 +682,11 @@ namespace BriveVia.Engine.Business
                 foreach (int effectID in preventFoundRemovalSwithes)
                     unit.EffectedByEffectID.Remove(effectID);
                 if (unit.GameObjectName().StartsWith("Clo"))
-                    Lo.g(new object[] { "RemoveBreakingEffects true", unit });
+                    Lo.g("RemoveBreakingEffects true", unit);
                 return true;
             }
             if (unit.GameObjectName().StartsWith("Clo"))
-                Lo.g(new object[] { "RemoveBreakingEffects false", unit });
+                Lo.g("RemoveBreakingEffects false", unit);
             return false;
         }
 
@@ -698,7 +698,7 @@ namespace BriveVia.Engine.Business
         /// </summary>
         public WESS.Success SteatherOnMovePoint(UnitController uc, ref Block b, out WESS.AttackAftermath? aa)
         {
-            Lo.g(new object[] { "SteatherOnMovePoint", });
+            Lo.g("SteatherOnMovePoint");
             aa = new WESS.AttackAftermath();
             Block original = b;
             bool first = false;
@@ -719,12 +719,12 @@ namespace BriveVia.Engine.Business
             UnitController enemyHero = Kache.GetUnitByLocation(original);
             if (enemyHero == null)
                 return WESS.Success.Unknown;
-            Lo.g(new object[] { "1.SteatherOnMovePoint b=", b, "orig=", original, "enemy=", enemyHero, });
+            Lo.g("1.SteatherOnMovePoint b=", b, "orig=", original, "enemy=", enemyHero);
             RemoveBreakingEffects(enemyHero, true, null);
             Attack reaction = enemyHero.Archetype.ReactionAttack;
             if (reaction == null)
             {
-                Lo.g(new object[] { "3.SteatherOnMovePoint b=", b, "orig=", original, "enemy=", enemyHero, });
+                Lo.g("3.SteatherOnMovePoint b=", b, "orig=", original, "enemy=", enemyHero);
                 aa = new WESS.AttackAftermath() { Self = new WESS.OtherUnitsAffected() { UnitAffected = enemyHero, } };
                 return WESS.Success.UnitMovedButAttacked;
             }
@@ -732,7 +732,7 @@ namespace BriveVia.Engine.Business
             // makes AttackMapPoint compute the range from the enemy's own block.
             WESS.Success suc = AttackMapPoint(false, enemyHero, enemyHero.Location, uc.Location, reaction, null, true, false, out WESS.AttackAftermath myaa);
             aa = myaa;
-            Lo.g(new object[] { "2.SteatherOnMovePoint suc=", suc, "attackWith=", reaction, });
+            Lo.g("2.SteatherOnMovePoint suc=", suc, "attackWith=", reaction);
             return WESS.Success.UnitMovedButAttacked;
         }
     }
