@@ -19,9 +19,9 @@ namespace BriveVia.Engine.Business
         /// have an entry. victoryTypeOptID maps a player ID to an archetype ID or a terrain type
         /// ID, depending on victoryType.
         /// </summary>
-        public Engine(Dictionary<int, Dictionary<int, int>> archetypesMaxCountAllowedByPlayer, int maxPlaysPerTurn, int maxPlaysPerUnitPerTurn, WESS.VictoryType victoryType, Dictionary<int, int> victoryTypeOptID, ref Cache kakhe)
+        public Engine(Dictionary<int, Dictionary<int, int>> archetypesMaxCountAllowedByPlayer, int maxPlaysPerTurn, int maxPlaysPerUnitPerTurn, WESS.VictoryType victoryType, Dictionary<int, int> victoryTypeOptID, ref Cache cache)
         {
-            Kache = kakhe;
+            Kache = cache;
             GameID = 1;
             ArchetypesPlayerIDCountCreated = new Dictionary<int, Dictionary<int, int>>();
             MaxPlaysPerTurn = maxPlaysPerTurn;
@@ -42,9 +42,9 @@ namespace BriveVia.Engine.Business
         public void NextTurn(int playerID)
         {
             Lo.g("NextTurn");
-            foreach (KeyValuePair<int, UnitController> ltbl in Kache.UnitControllers)
-                if (ltbl.Value.PlayerID == playerID)
-                    ltbl.Value.NextTurn();
+            foreach (KeyValuePair<int, UnitController> pair in Kache.UnitControllers)
+                if (pair.Value.PlayerID == playerID)
+                    pair.Value.NextTurn();
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace BriveVia.Engine.Business
                     if (attackWith.AffectEnemies &&
                         tus.PlayerID != attackingUnit.PlayerID)
                     {
-                        WESS.OtherUnitsAffected affUnit = DamageCalculator.UnitAttackUnit(test, heroUnitController, tus, attackWith, out int? uc_previous_blkID);
+                        WESS.OtherUnitsAffected affUnit = DamageCalculator.UnitAttackUnit(test, heroUnitController, tus, attackWith, out int? projectilesDestroyed);
                         // Moving into a killed unit's block uses its PrevLocation. The occupancy
                         // check is done without a just-killed exemption, so it passes only if that
                         // block is now empty.
@@ -418,19 +418,19 @@ namespace BriveVia.Engine.Business
                     if (!archetype.AllowedTerrainByTerrainTypeID.ContainsKey(t.TerrainTypeID))
                     {
                         Lo.g("CreateUnitAtPosition", "archetype not 1.AllowedTerrainByTerrainTypeID", block.Terrain.Name);
-                        foreach (KeyValuePair<int, ArchetypeAllowedTerrain> lt in archetype.AllowedTerrainByTerrainTypeID)
-                            Lo.g(lt.Value.TerrainType.Name);
+                        foreach (KeyValuePair<int, ArchetypeAllowedTerrain> allowedTerrain in archetype.AllowedTerrainByTerrainTypeID)
+                            Lo.g(allowedTerrain.Value.TerrainType.Name);
                         return null;
                     }
                     if (!ArchetypesMaxCountAllowedPlayer[player.PlayerID].ContainsKey(archetype.ArchetypeID))
                     {
                         Lo.g("CreateUnitAtPosition", "archetype not 2.ArchetypesMaxCountAllowed");
                         Lo.g("player.PlayerID=", player.PlayerID, "archetype.ArchetypeID=", archetype.ArchetypeID);
-                        foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
+                        foreach (KeyValuePair<int, Dictionary<int, int>> playerLimits in ArchetypesMaxCountAllowedPlayer)
                         {
-                            Lo.g("t1.Key=", ltbl.Key);
-                            foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                                Lo.g("t2.Key=", lt2.Key, "t2.Value", lt2.Value);
+                            Lo.g("t1.Key=", playerLimits.Key);
+                            foreach (KeyValuePair<int, int> archetypeLimit in playerLimits.Value)
+                                Lo.g("t2.Key=", archetypeLimit.Key, "t2.Value", archetypeLimit.Value);
                         }
                         return null;
                     }
@@ -440,11 +440,11 @@ namespace BriveVia.Engine.Business
                     if (!WESS.Production)
                     {
                         Lo.g("\n\n\n");
-                        foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
+                        foreach (KeyValuePair<int, Dictionary<int, int>> playerLimits in ArchetypesMaxCountAllowedPlayer)
                         {
-                            Lo.g("tbl.key", ltbl.Key);
-                            foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                                Lo.g("t2.Key", lt2.Key, "t2.Value", lt2.Value);
+                            Lo.g("tbl.key", playerLimits.Key);
+                            foreach (KeyValuePair<int, int> archetypeLimit in playerLimits.Value)
+                                Lo.g("t2.Key", archetypeLimit.Key, "t2.Value", archetypeLimit.Value);
                         }
                         Lo.g("\n\n\n");
                     }
@@ -456,11 +456,11 @@ namespace BriveVia.Engine.Business
                 if (ArchetypesPlayerIDCountCreated[player.PlayerID][archetype.ArchetypeID] == ArchetypesMaxCountAllowedPlayer[player.PlayerID][archetype.ArchetypeID])
                 {
                     Lo.g("CreateUnitAtPosition", "ArchetypesPlayerIDCountCreated == ArchetypesMaxCountAllowed\n\n\n");
-                    foreach (KeyValuePair<int, Dictionary<int, int>> ltbl in ArchetypesMaxCountAllowedPlayer)
+                    foreach (KeyValuePair<int, Dictionary<int, int>> playerLimits in ArchetypesMaxCountAllowedPlayer)
                     {
-                        Lo.g("tbl.key", ltbl.Key);
-                        foreach (KeyValuePair<int, int> lt2 in ltbl.Value)
-                            Lo.g("t2.Key", lt2.Key, "t2.Value", lt2.Value);
+                        Lo.g("tbl.key", playerLimits.Key);
+                        foreach (KeyValuePair<int, int> archetypeLimit in playerLimits.Value)
+                            Lo.g("t2.Key", archetypeLimit.Key, "t2.Value", archetypeLimit.Value);
                     }
                     Lo.g("\n\n\n");
                     return null;
@@ -494,10 +494,10 @@ namespace BriveVia.Engine.Business
         {
             Lo.g("GetPlayersUnitsByUnitID");
             List<UnitController> ucs = Kache.GetUnitsByPlayerID(playerID);
-            var un = new Dictionary<int, Unit>();
+            var units = new Dictionary<int, Unit>();
             foreach (UnitController uc in ucs)
-                un.Add(uc.UnitID, uc);
-            return un;
+                units.Add(uc.UnitID, uc);
+            return units;
         }
 
         public int GetPlayersUnitsCount(int playerID)
@@ -529,11 +529,11 @@ namespace BriveVia.Engine.Business
                     // lookup throws. anyAvail becomes true when any player's target archetype is
                     // dead. archWon is the last player whose own target archetype is alive. Both
                     // must hold for the game to end.
-                    foreach (KeyValuePair<int, List<UnitController>> ltbl in Kache.UnitsByPlayerID)
-                        foreach (UnitController uc in ltbl.Value)
-                            if (uc.ArchetypeID == VictoryOptID[ltbl.Key])
+                    foreach (KeyValuePair<int, List<UnitController>> playerUnits in Kache.UnitsByPlayerID)
+                        foreach (UnitController uc in playerUnits.Value)
+                            if (uc.ArchetypeID == VictoryOptID[playerUnits.Key])
                                 if (uc.Alive)
-                                    archWon = ltbl.Key;
+                                    archWon = playerUnits.Key;
                                 else
                                     anyAvail = true;
                     if (anyAvail && archWon != null)
@@ -550,15 +550,15 @@ namespace BriveVia.Engine.Business
                     }
                     // The game ends as soon as any live unit stands on its player's target
                     // terrain. If several do, the last one found wins.
-                    foreach (KeyValuePair<int, List<UnitController>> ltbl in Kache.UnitsByPlayerID)
-                        foreach (UnitController uc in ltbl.Value)
+                    foreach (KeyValuePair<int, List<UnitController>> playerUnits in Kache.UnitsByPlayerID)
+                        foreach (UnitController uc in playerUnits.Value)
                             if (uc.Alive && uc.LocationBlockID != null)
                             {
                                 Block b = Kache.Map.BlocksByBlockID[(int)uc.LocationBlockID];
-                                if (b.TerrainTypeID == VictoryOptID[ltbl.Key])
+                                if (b.TerrainTypeID == VictoryOptID[playerUnits.Key])
                                 {
                                     gameOver.Over = true;
-                                    gameOver.WinningPlayer = Kache.GetPlayer(ltbl.Key);
+                                    gameOver.WinningPlayer = Kache.GetPlayer(playerUnits.Key);
                                 }
                             }
                     break;
@@ -566,10 +566,10 @@ namespace BriveVia.Engine.Business
                     break;
             }
             if (!gameOver.Over)
-                foreach (KeyValuePair<int, List<UnitController>> ltbl in Kache.UnitsByPlayerID)
+                foreach (KeyValuePair<int, List<UnitController>> playerUnits in Kache.UnitsByPlayerID)
                 {
                     bool anyUnitIsAlive = false;
-                    foreach (UnitController uc in ltbl.Value)
+                    foreach (UnitController uc in playerUnits.Value)
                         if (uc.Alive)
                             anyUnitIsAlive = true;
                     // When a player has no live units, Over is set but WinningPlayer is left as
@@ -577,7 +577,7 @@ namespace BriveVia.Engine.Business
                     if (!anyUnitIsAlive)
                         gameOver.Over = true;
                     else
-                        gameOver.WinningPlayer = Kache.GetPlayer(ltbl.Key);
+                        gameOver.WinningPlayer = Kache.GetPlayer(playerUnits.Key);
                 }
             return gameOver;
         }
@@ -591,15 +591,15 @@ namespace BriveVia.Engine.Business
         public UnitsAndTerrainSerializable GetUnitsAndTerrainForWWW(int playerID, List<int> terrainTypeIDsToSend, bool forSave)
         {
             Lo.g("GetUnitsAndTerrainForWWW");
-            UnitsAndTerrainSerializable utagws = new UnitsAndTerrainSerializable();
-            utagws.UnitSerialized = new List<UnitsAndTerrainSerializable.UnitSerializable>();
-            utagws.CustomTerrains = new List<UnitsAndTerrainSerializable.TerrainSimple>();
+            UnitsAndTerrainSerializable unitsAndTerrain = new UnitsAndTerrainSerializable();
+            unitsAndTerrain.UnitSerialized = new List<UnitsAndTerrainSerializable.UnitSerializable>();
+            unitsAndTerrain.CustomTerrains = new List<UnitsAndTerrainSerializable.TerrainSimple>();
             List<UnitController> ucs = Kache.GetUnitsByPlayerID(playerID);
             Player p = Kache.GetPlayer(playerID);
-            utagws.TeamColor = (int)p.Color;
+            unitsAndTerrain.TeamColor = (int)p.Color;
 
             foreach (UnitController uc in ucs)
-                utagws.UnitSerialized.Add(new UnitsAndTerrainSerializable.UnitSerializable(uc));
+                unitsAndTerrain.UnitSerialized.Add(new UnitsAndTerrainSerializable.UnitSerializable(uc));
 
             // Custom terrain is sent only for the two games listed. The list holds the player's
             // starting blocks whose terrain type is in terrainTypeIDsToSend. For every other game
@@ -608,17 +608,17 @@ namespace BriveVia.Engine.Business
             {
                 case WESS.Games.Arach:
                 case WESS.Games.SydeNia:
-                    utagws.CustomTerrains = new List<UnitsAndTerrainSerializable.TerrainSimple>();
+                    unitsAndTerrain.CustomTerrains = new List<UnitsAndTerrainSerializable.TerrainSimple>();
                     foreach (int blockID in Kache.Map.StartingBlockIDsAll[playerID])
                         if (terrainTypeIDsToSend.Contains(Kache.Map.BlocksByBlockID[blockID].TerrainTypeID))
-                            utagws.CustomTerrains.Add(new UnitsAndTerrainSerializable.TerrainSimple() { Blocked = Kache.Map.BlocksByBlockID[blockID], TerrainID = Kache.Map.BlocksByBlockID[blockID].TerrainTypeID, });
+                            unitsAndTerrain.CustomTerrains.Add(new UnitsAndTerrainSerializable.TerrainSimple() { Blocked = Kache.Map.BlocksByBlockID[blockID], TerrainID = Kache.Map.BlocksByBlockID[blockID].TerrainTypeID, });
                     break;
                 case WESS.Games.Stocks:
                 default:
-                    utagws.CustomTerrains = null;
+                    unitsAndTerrain.CustomTerrains = null;
                     break;
             }
-            return utagws;
+            return unitsAndTerrain;
         }
 
         /// <summary>
@@ -659,7 +659,7 @@ namespace BriveVia.Engine.Business
                 attackWith.ApplyEffects != null)
                 foreach (Effect effect in attackWith.ApplyEffects)
                     attackingWithEffectIDs.Add(effect.EffectID);
-            List<int> preventFoundRemovalSwithes = new List<int>();
+            List<int> effectIDsToRemove = new List<int>();
             foreach (KeyValuePair<int, EffectsAndTimeRemaining> etr in unit.EffectedByEffectID)
             {
                 if (etr.Value.Effected != null)
@@ -669,17 +669,17 @@ namespace BriveVia.Engine.Business
                     if (etr.Value.Effected.BonusBaneStat != null)
                         if (etr.Value.Effected.BonusBaneStat == WESS.StatTypes.ConcealmentLevel)
                             if (etr.Value.Effected.BonusBaneValue > 0)
-                                preventFoundRemovalSwithes.Add(etr.Key);
+                                effectIDsToRemove.Add(etr.Key);
                     if (attacker && etr.Value.Effected.BreaksOnAttack)
-                        if (!preventFoundRemovalSwithes.Contains(etr.Key))
-                            preventFoundRemovalSwithes.Add(etr.Key);
+                        if (!effectIDsToRemove.Contains(etr.Key))
+                            effectIDsToRemove.Add(etr.Key);
                 }
             }
             // Every marked effect is removed once the loop is done, as a dictionary cannot change
             // while it is being iterated.
-            if (preventFoundRemovalSwithes.Count > 0)
+            if (effectIDsToRemove.Count > 0)
             {
-                foreach (int effectID in preventFoundRemovalSwithes)
+                foreach (int effectID in effectIDsToRemove)
                     unit.EffectedByEffectID.Remove(effectID);
                 if (unit.GameObjectName().StartsWith("Clo"))
                     Lo.g("RemoveBreakingEffects true", unit);
