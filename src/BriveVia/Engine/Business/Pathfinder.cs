@@ -108,7 +108,7 @@ namespace BriveVia.Engine.Business
 
         public static Dictionary<int, TravelCostLinked> ValidMoveToBlocksHash(Unit uc, Cache cache)
         {
-            return Pathfinder.TravelCostsHash(uc.Location, uc.Archetype.MovePoints, true, uc.Archetype.AllowedTerrainByTerrainTypeID, true,(int?) uc.PlayerID, false, uc.Archetype.AllowedToJumpFriends, cache);
+            return Pathfinder.TravelCostsHash(uc.Location, uc.Archetype.MovePoints, true, uc.Archetype.AllowedTerrainByTerrainTypeID, true, uc.PlayerID, false, uc.Archetype.AllowedToJumpFriends, cache);
         }
 
         public static List<Block> ValidSpellBlocksAOE(Block casterLocation, Attack attackWith, int casterPlayerID, Cache cache)
@@ -132,20 +132,20 @@ namespace BriveVia.Engine.Business
         public static  List<Block> TravelCosts(Block startBlock, int maxRange, bool countTerrain, Dictionary<int, ArchetypeAllowedTerrain> aats, bool useOverChangers, int? playerID, bool beginGameCheck, bool allowedToJumpOverFriendlies, Cache cache)
         {
             // The start block is always first in the result even when Grid returns nothing for it.
-            var pants = Grid(aats, maxRange, new TravelCostLinked() { ForBlock = startBlock }, countTerrain, useOverChangers, playerID, beginGameCheck, null, allowedToJumpOverFriendlies, cache);
+            var travelCosts = Grid(aats, maxRange, new TravelCostLinked() { ForBlock = startBlock }, countTerrain, useOverChangers, playerID, beginGameCheck, null, allowedToJumpOverFriendlies, cache);
 
-            List<Block> Bs = new List<Block>();
-            Bs.Add(startBlock);
+            List<Block> blocks = new List<Block>();
+            blocks.Add(startBlock);
 
             // Several dictionary entries may point at one block, so duplicates are filtered out.
-            foreach (KeyValuePair<int, TravelCostLinked> hs in pants)
+            foreach (KeyValuePair<int, TravelCostLinked> kvp in travelCosts)
             {
-                if (!Bs.Contains(hs.Value.ForBlock))
+                if (!blocks.Contains(kvp.Value.ForBlock))
                 {
-                    Bs.Add(hs.Value.ForBlock);
+                    blocks.Add(kvp.Value.ForBlock);
                 }
             }
-            return Bs;
+            return blocks;
             
         }
 
@@ -296,20 +296,20 @@ namespace BriveVia.Engine.Business
                     if (hashDown != null)
                     {
                         bool shouldBreakOut = false;
-                        foreach (var pestle in hashDown)
+                        foreach (var kvp in hashDown)
                         {
-                            if (!blocksToReturn.ContainsKey(pestle.Key))
+                            if (!blocksToReturn.ContainsKey(kvp.Key))
                             {
-                                blocksToReturn.Add(pestle.Key, pestle.Value);
+                                blocksToReturn.Add(kvp.Key, kvp.Value);
                             }
-                            else if (blocksToReturn[pestle.Key].MoveCost > pestle.Value.MoveCost)
+                            else if (blocksToReturn[kvp.Key].MoveCost > kvp.Value.MoveCost)
                             {
-                                blocksToReturn[pestle.Key] = pestle.Value;
+                                blocksToReturn[kvp.Key] = kvp.Value;
                             }
 
                             // Finding the target stops merging this branch, then the loop moves on
                             // to the remaining neighbours rather than returning.
-                            if (stopOnFindingBlockID != null && pestle.Key == stopOnFindingBlockID.Value)
+                            if (stopOnFindingBlockID != null && kvp.Key == stopOnFindingBlockID.Value)
                             {
                                 shouldBreakOut = true;
                                 break;
@@ -362,8 +362,7 @@ namespace BriveVia.Engine.Business
             double yDiff = fromBlock.Value.y - toBlock.Value.y;
             double zDiff = fromBlock.Value.z - toBlock.Value.z;
             double total = xDiff * xDiff + yDiff * yDiff + zDiff * zDiff;
-            float distance = (float)Math.Sqrt(total);
-            return distance;
+            return (float)Math.Sqrt(total);
         }
 
         public static int? DistanceLinear(Block fromBlock, Block toBlock, int maxRange, Cache cache)
