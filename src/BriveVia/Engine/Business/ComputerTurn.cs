@@ -27,15 +27,15 @@ namespace BriveVia.Engine.Business
         /// The seed is mixed from the current clock fields, so two instances made within the same
         /// second usually roll different values.
         /// </summary>
-        private BriveVia.Engine.Constant.Randomizer Ranz = new BriveVia.Engine.Constant.Randomizer((System.DateTime.Now.Millisecond + 1) + (System.DateTime.Now.Hour + 1) - ((System.DateTime.Now.Minute + 1) * (System.DateTime.Now.Second + 1)));
+        private Randomizer Ranz = new Randomizer((System.DateTime.Now.Millisecond + 1) + (System.DateTime.Now.Hour + 1) - ((System.DateTime.Now.Minute + 1) * (System.DateTime.Now.Second + 1)));
         
         public int Level;
         private BriveVia.Engine.Data.Cache Kache;
         private Engine E;
         
-        private System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<int, int>> ArchetypesMaxCountAllowedPlayer;
-        private System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<int, int>> ArchetypesCountCreated;
-        private System.Collections.Generic.Dictionary<int, Archetype> Archetypes;
+        private Dictionary<int, Dictionary<int, int>> ArchetypesMaxCountAllowedPlayer;
+        private Dictionary<int, Dictionary<int, int>> ArchetypesCountCreated;
+        private Dictionary<int, Archetype> Archetypes;
         private int MaxPlaysPerTurn = 1;
         private int MaxPlaysPerUnitPerTurn = 1;
         
@@ -99,11 +99,11 @@ namespace BriveVia.Engine.Business
             // Each of the five entries is 0.001 to 0.005. ScoreEveryone adds them to scores by
             // list position, so equal scores are broken in a different order per instance without
             // outweighing any real scoring difference.
-            this.PsuedoRandomness[0] = (float)Ranz.RandBetweenInclusive(1, 5) * 0.001f;
-            this.PsuedoRandomness[1] = (float)Ranz.RandBetweenInclusive(1, 5) * 0.001f;
-            this.PsuedoRandomness[2] = (float)Ranz.RandBetweenInclusive(1, 5) * 0.001f;
-            this.PsuedoRandomness[3] = (float)Ranz.RandBetweenInclusive(1, 5) * 0.001f;
-            this.PsuedoRandomness[4] = (float)Ranz.RandBetweenInclusive(1, 5) * 0.001f;
+            this.PsuedoRandomness[0] = Ranz.RandBetweenInclusive(1, 5) * 0.001f;
+            this.PsuedoRandomness[1] = Ranz.RandBetweenInclusive(1, 5) * 0.001f;
+            this.PsuedoRandomness[2] = Ranz.RandBetweenInclusive(1, 5) * 0.001f;
+            this.PsuedoRandomness[3] = Ranz.RandBetweenInclusive(1, 5) * 0.001f;
+            this.PsuedoRandomness[4] = Ranz.RandBetweenInclusive(1, 5) * 0.001f;
         }
         
         public void OverrideVersesSeed(Player player, Seed seeds)
@@ -135,8 +135,8 @@ namespace BriveVia.Engine.Business
             var attackTo = Kache.Map.BlocksByBlockID[turn.ToBlockID];
             if (attack != null)
             {
-                bool wasMoved2 = false;
-                GenericAttack(ref moves, ref currentSubturn, attacker, attack, attackTo, out wasMoved2);
+                bool wasMoved = false;
+                GenericAttack(ref moves, ref currentSubturn, attacker, attack, attackTo, out wasMoved);
             }
             else
             {
@@ -249,19 +249,19 @@ namespace BriveVia.Engine.Business
         /// </summary>
         private Dictionary<int, Pathfinder.TravelCostLinked> TravelPointsByUnit(BasicScoringData bsd, Unit unit)
         {
-            Dictionary<int, Pathfinder.TravelCostLinked> wout;
-            if (bsd.TravelPointsByUnitID.TryGetValue(unit.UnitID, out wout) == false)
+            Dictionary<int, Pathfinder.TravelCostLinked> travelPoints;
+            if (bsd.TravelPointsByUnitID.TryGetValue(unit.UnitID, out travelPoints) == false)
             {
                 // A unit that has spent its move points would show no reachable blocks. Its
                 // archetype's full move points are lent for the search and then set back to 0, so
                 // threat checks see how far an enemy could go next turn.
                 var fakeStats = unit.MovePoints == 0;
                 if (fakeStats) unit.MovePoints = unit.Archetype.MovePoints;
-                wout = Pathfinder.ValidMoveToBlocksHash(unit, this.Kache);
-                bsd.TravelPointsByUnitID[unit.UnitID] = wout;
+                travelPoints = Pathfinder.ValidMoveToBlocksHash(unit, this.Kache);
+                bsd.TravelPointsByUnitID[unit.UnitID] = travelPoints;
                 if (fakeStats) unit.MovePoints = 0;
             }
-            return wout;
+            return travelPoints;
         }
         
         /// <summary>
@@ -276,7 +276,7 @@ namespace BriveVia.Engine.Business
             Block block)
         {
             
-            List<Block> wout;
+            List<Block> spellPoints;
             Dictionary<int, Dictionary<int, List<Block>>> l2;
             if(bsd.ValidSpellPointsByUnitIDAttackIDByBlockID.TryGetValue(
                    unit.UnitID, 
@@ -293,17 +293,17 @@ namespace BriveVia.Engine.Business
             }
             if(l3.TryGetValue(
                    block.BlockID,
-                   out wout) == false)
+                   out spellPoints) == false)
             {
-                wout = Pathfinder.ValidSpellBlocks(
+                spellPoints = Pathfinder.ValidSpellBlocks(
                     block, 
                     att, 
                     unit.PlayerID, 
                     unit.Archetype, 
                     Kache);
-                l3[block.BlockID] = wout;
+                l3[block.BlockID] = spellPoints;
             }
-            return wout;
+            return spellPoints;
         }
 
 
@@ -584,8 +584,6 @@ namespace BriveVia.Engine.Business
         private UnitScore[] GenerateScoreMatrixLevel1(Player pc, BasicScoringData bsd)
         {
             Log("GenerateScoreMatrixLevel1");
-            var topView = bsd;
-            var player = pc;
             
             Dictionary<int, List<UnitScore>> matrixSorted;
             Dictionary<int, Dictionary<int, UnitScore>> scoreMatrixByUnitIDAndBlockID;
@@ -593,17 +591,17 @@ namespace BriveVia.Engine.Business
             // Enemy anchor is the first enemy hero found, else the first tank, else any enemy.
             // Moves are scored by distance to it. If no enemy is alive this is null and ToVector3
             // below throws.
-            UnitController enemyAnchor = this.FindEnemyAnchor(player, topView);
+            UnitController enemyAnchor = this.FindEnemyAnchor(pc, bsd);
             
             // do a score for each player
             {
                 
                 bool onlyOneMove = false;
                 ScoreEveryone(
-                  player,
+                  pc,
                   enemyAnchor.Location.ToVector3,
                   pc.PlayerID,
-                  topView,
+                  bsd,
                   out matrixSorted, 
                   out scoreMatrixByUnitIDAndBlockID,
                   out onlyOneMove);
@@ -704,9 +702,9 @@ namespace BriveVia.Engine.Business
 
                 if (formationForAnchor != null)
                 {
-                    var scoreSheet2 = formationForAnchor.Value.Sheet.ToArray();
-                    MergeSort(scoreSheet2);
-                    return scoreSheet2;
+                    var scoreSheet = formationForAnchor.Value.Sheet.ToArray();
+                    MergeSort(scoreSheet);
+                    return scoreSheet;
                 }
                 return null;
             }
@@ -737,13 +735,13 @@ namespace BriveVia.Engine.Business
                         anchors.Add(uc);
                     }
                     
-                    List<UnitController> wout;
-                    if (ucsByTrad.TryGetValue(uc.Archetype.TraditionalArchetype, out wout) == false)
+                    List<UnitController> unitsOfType;
+                    if (ucsByTrad.TryGetValue(uc.Archetype.TraditionalArchetype, out unitsOfType) == false)
                     {
-                        wout = new List<UnitController>();
-                        ucsByTrad.Add(uc.Archetype.TraditionalArchetype, wout);
+                        unitsOfType = new List<UnitController>();
+                        ucsByTrad.Add(uc.Archetype.TraditionalArchetype, unitsOfType);
                     }
-                    wout.Add(uc);
+                    unitsOfType.Add(uc);
                 }
                 if (anchors.Count == 0)
                 {
@@ -1275,24 +1273,24 @@ namespace BriveVia.Engine.Business
                     matrixSorted[uc.UnitID].AddRange(scoresForUnitAllBlocks);
                     
                     // put a psuedo random number in this
-                    var rangey = matrixSorted[uc.UnitID].ToArray();
+                    var unitScores = matrixSorted[uc.UnitID].ToArray();
                     int counter = 0;
-                    int max = rangey.Length;
+                    int max = unitScores.Length;
                     while (counter < max)
                     {
-                        rangey[counter].Score += this.PsuedoRandomness[counter % 5];
+                        unitScores[counter].Score += this.PsuedoRandomness[counter % 5];
                         counter++;
                     }
-                    MergeSort(rangey);
+                    MergeSort(unitScores);
                     
                     // merge them back in The merge sort algorithm is stable.  The old unit one was dirty, always making the first score top
-                    matrixSorted[uc.UnitID] = new List<UnitScore>(rangey);
+                    matrixSorted[uc.UnitID] = new List<UnitScore>(unitScores);
 
                     // Move scores are written per destination block after the attack entry; a move
                     // to a block that already has an entry replaces it.
-                    foreach (var attackOnly in scoresForUnitAllBlocks)
+                    foreach (var moveScore in scoresForUnitAllBlocks)
                     {
-                        scoreMatrixByUnitIDAndBlockID[uc.UnitID][attackOnly.MoveBlock.BlockID] = attackOnly;
+                        scoreMatrixByUnitIDAndBlockID[uc.UnitID][moveScore.MoveBlock.BlockID] = moveScore;
                     }
                 }
             }
@@ -1578,7 +1576,7 @@ namespace BriveVia.Engine.Business
                     mover.Location.ToVector3,
                     enemyAnchorLocation) ?? 0f;
 
-                var hashOrgMove = this.TravelPointsByUnit(
+                var travelPoints = this.TravelPointsByUnit(
                     bsd,
                     mover);
                 
@@ -1615,11 +1613,11 @@ namespace BriveVia.Engine.Business
                 
                 Log("globalDontMoveWeight=", globalDontMoveWeight);
                 
-                foreach (var miniOrgMove in hashOrgMove)
+                foreach (var travelPoint in travelPoints)
                 {
 
                     UnitScore toAdd = this.ScoreMove(
-                        miniOrgMove.Value.ForBlock,
+                        travelPoint.Value.ForBlock,
                         mover,
                         multiD,
                         multiO,
@@ -1655,18 +1653,18 @@ namespace BriveVia.Engine.Business
             BasicScoringData bsd, 
             int seedsForPlayerID)
         {
-            if (this.E.UnitCanMoveHereWithoutCheckingMovePoints(mover, testBlock, null, calledFrom == ScoreSource.Attack, out var consumptions) == false)
+            if (this.E.UnitCanMoveHereWithoutCheckingMovePoints(mover, testBlock, null, calledFrom == ScoreSource.Attack, out var allowedTerrain) == false)
             {
                 return null;
             }
             var toReturn = new UnitScore {Attacker = mover, MoveBlock = testBlock};
             float thisDistance = Pathfinder.DistanceLinear(testBlock.ToVector3, enemyAnchorLocation) ?? 0f;
-            toReturn.Score = consumptions.GainsDefenceBonus * multiD * VSeeds[seedsForPlayerID].Move.Defense;
+            toReturn.Score = allowedTerrain.GainsDefenceBonus * multiD * VSeeds[seedsForPlayerID].Move.Defense;
             toReturn.WhyAdd("ScoreMoves.Defense");
             // + if youll become a new defence bonus for that guy
-            if (consumptions.GrantsBonus != null)
+            if (allowedTerrain.GrantsBonus != null)
             {
-                foreach (var boost in consumptions.GrantsBonus)
+                foreach (var boost in allowedTerrain.GrantsBonus)
                 {
                     toReturn.WhyAdd("ScoreMoves.TerrainGrantsBonus");
                     toReturn.Score += boost.DamageBonus * VSeeds[seedsForPlayerID].Move.TerrainGrantsBonus;
@@ -1978,8 +1976,6 @@ namespace BriveVia.Engine.Business
                                 else
                                 {
                                     temp = -4; // dont put an aura on top of another one
-                                    temp = -4;
-                                    temp = -4;
                                 }
                             }
                             else if (attacker.EffectedByEffectID.TryGetValue(effect.EffectID, out var existingEffect))
