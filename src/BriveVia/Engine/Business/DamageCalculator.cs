@@ -203,7 +203,7 @@ namespace BriveVia.Engine.Business
             }
             float defLevel = target.BaseDefense;
             // modify this based on attack type or special effects or base level   (making it higher items allow a attacking against them to do more damage.)   or reduce damage
-            float dmgPoints = (float)attackWith.DamageToTarget.Value;  // damage is always at least 1
+            float dmgPoints = attackWith.DamageToTarget.Value;  // damage is always at least 1
             int howManyArchetypeUsesPerturn = 0;
             if (attackWith.Projectiles != null)
             {

@@ -102,8 +102,7 @@ namespace BriveVia.Engine.Business
             aa = new WESS.AttackAftermath();
             aa.UnitsAffected = new List<WESS.OtherUnitsAffected>();
             aa.AreasAffected = new List<Block>();
-            WESS.OtherUnitsAffected affectedSelf = new WESS.OtherUnitsAffected();
-            aa.Self = affectedSelf;
+            aa.Self = new WESS.OtherUnitsAffected();
             aa.AttackedWith = attackWith;
             // Reaction shots and movement-check tests may fire with zero move points. Every other
             // attack needs at least one.

@@ -527,8 +527,7 @@ namespace BriveVia.Engine.Business
 
             if (!Alive) { return; }
 
-            Archetype at = this.Archetype;
-            this.MovePoints = at.MovePoints + CheckForBonus(BriveVia.Engine.Constant.WESS.StatTypes.MovePointsMax, null);
+            this.MovePoints = this.Archetype.MovePoints + CheckForBonus(BriveVia.Engine.Constant.WESS.StatTypes.MovePointsMax, null);
 
             if (UnderEffect(BriveVia.Engine.Constant.WESS.StatTypes.Stun))
             {

@@ -20,8 +20,7 @@ namespace BriveVia.Engine.Constant
         {
             // Random.Next excludes its upper bound, hence max + 1. Example: (1,6) calls Next(1,7).
             // An int.MaxValue max would overflow.
-            int y = Rand.Next(min, max + 1);
-            return y;
+            return Rand.Next(min, max + 1);
         }
 
         //returns a random decimal from min to max

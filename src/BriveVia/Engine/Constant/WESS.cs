@@ -258,11 +258,10 @@ namespace BriveVia.Engine.Constant
                     if (Unit.Location != null)
                         from = Unit.Location.ToString();
                 }
-                var s = string.Format("{0}{1}: attackID={2} killed={3} moved={4} newHP={5} newMana={6} {7} from={8} to={9}",
+                return string.Format("{0}{1}: attackID={2} killed={3} moved={4} newHP={5} newMana={6} {7} from={8} to={9}",
                     Unit != null ? Unit.Archetype.Name : string.Empty, Unit != null ? Unit.UnitID.ToString() : string.Empty, 
                     Attack != null ? Attack.Name : string.Empty, WasKilled, Moved, DeltaHP, DeltaMana, AttackerOrVictim, 
                     to, from);
-                return s;
             }
         }
 
@@ -296,8 +295,7 @@ namespace BriveVia.Engine.Constant
             public override string ToString()
             {
                 // A null UnitsAffected is printed as a count of 0.
-                var a = string.Format("self={0} wasMoved={1} UnitsAffected.Count={2}", Self, UnitWasMoved, UnitsAffected == null ? 0: UnitsAffected.Count);
-                return a;
+                return string.Format("self={0} wasMoved={1} UnitsAffected.Count={2}", Self, UnitWasMoved, UnitsAffected == null ? 0: UnitsAffected.Count);
             }
         }
         /// <summary>
@@ -330,8 +328,7 @@ namespace BriveVia.Engine.Constant
 
             public override string ToString()
             {
-                var a = string.Format("{0} attacks {1} killed={2}", AttackedBy, UnitAffected, Killed);
-                return a;
+                return string.Format("{0} attacks {1} killed={2}", AttackedBy, UnitAffected, Killed);
             }
         }
         /// <summary>
@@ -359,8 +356,7 @@ namespace BriveVia.Engine.Constant
             {
                 double xDiff = p2.x - p1.x;
                 double yDiff = p2.z - p1.z;
-                float a = (float)(System.Math.Atan2(xDiff, yDiff) * 180.0 / System.Math.PI);
-                return a;
+                return (float)(System.Math.Atan2(xDiff, yDiff) * 180.0 / System.Math.PI);
             }
 
             /// <summary>

@@ -77,8 +77,7 @@ namespace BriveVia.Engine.Data
             // XmlResolver is null, so external entities and DTDs in the input are not fetched.
             using (XmlReader reader = new XmlTextReader(new System.IO.StringReader(xml)) { XmlResolver = null })
             {
-                var t = (UnitsAndTerrainSerializable)serializer.Deserialize(reader);
-                return t;
+                return (UnitsAndTerrainSerializable)serializer.Deserialize(reader);
             }
         }
         #endregion
@@ -111,8 +110,7 @@ namespace BriveVia.Engine.Data
             var serializer = new XmlSerializer(typeof(MapSerializable));
             using (XmlReader reader = new XmlTextReader(new StringReader(xml)) { XmlResolver = null })
             {
-                var t = (MapSerializable)serializer.Deserialize(reader);
-                return t;
+                return (MapSerializable)serializer.Deserialize(reader);
             }
         }
         #endregion
@@ -121,8 +119,6 @@ namespace BriveVia.Engine.Data
         {
             if (message == null)
                 return null;
-            var m = new Turn();
-            m = message;
             var serializer = new XmlSerializer(typeof(Turn));
             var settings = new XmlWriterSettings();
             settings.Encoding = new UnicodeEncoding(false, false); // no BOM in a .NET string
@@ -132,7 +128,7 @@ namespace BriveVia.Engine.Data
             {
                 using (var xmlWriter = XmlWriter.Create(textWriter, settings))
                 {
-                    serializer.Serialize(xmlWriter, m);
+                    serializer.Serialize(xmlWriter, message);
                 }
                 string s = textWriter.ToString();
                 // Matches only when the root element is written as Turns. Otherwise the
@@ -148,12 +144,10 @@ namespace BriveVia.Engine.Data
                 return null;
             // Block and Point are passed as extra known types for deserializing.
             var serializer = TurnSerializer;
-            var queue = new Turn();
             using (XmlReader reader = new XmlTextReader(new StringReader(xml)) { XmlResolver = null })
             {
-                queue = (Turn)serializer.Deserialize(reader);
+                return (Turn)serializer.Deserialize(reader);
             }
-            return queue;
         }
         #endregion
         #region LoadGameData
@@ -199,8 +193,7 @@ namespace BriveVia.Engine.Data
             var serializer = LoadGameDataSerializer;
             using (XmlReader reader = new XmlTextReader(new StringReader(xml)) { XmlResolver = null })
             {
-                var t = (LoadGameData)serializer.Deserialize(reader);
-                return t;
+                return (LoadGameData)serializer.Deserialize(reader);
             }
         }
         #endregion

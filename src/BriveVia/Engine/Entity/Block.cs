@@ -55,8 +55,7 @@ namespace BriveVia.Engine.Entity
         {
             get
             {
-                Vector3 adjusted = new Vector3(ToVector3.x, ToVector3.y + Terrain.YLevelAdjustment, ToVector3.z);
-                return adjusted;
+                return new Vector3(ToVector3.x, ToVector3.y + Terrain.YLevelAdjustment, ToVector3.z);
             }
         }
 

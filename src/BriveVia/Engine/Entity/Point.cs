@@ -134,12 +134,12 @@ namespace BriveVia.Engine.Entity {
 		/// Returns null when either side is null, instead of a point.
 		/// </summary>
 		public static Point operator -(Point left, Point right) {
-            if (left == (Point)null)
+            if (left == null)
             {
                 return null;
             }
 
-            if (right == (Point)null) {
+            if (right == null) {
                 return null;
             }
 			return new Point() {
