@@ -57,16 +57,16 @@ namespace BriveVia.Engine.Business
             // unit and not on the shared archetype. Add throws if two attacks share an AttackID.
             if (at.AttackTypesByAttackID != null)
             {
-                foreach (KeyValuePair<int, Attack> at2 in at.AttackTypesByAttackID)
+                foreach (KeyValuePair<int, Attack> pair in at.AttackTypesByAttackID)
                 {
-                    if (at2.Value.Projectiles != null)
+                    if (pair.Value.Projectiles != null)
                     {
-                        ProjectilesByAttackID.Add(at2.Value.AttackID, new Projectile()
+                        ProjectilesByAttackID.Add(pair.Value.AttackID, new Projectile()
                         {
-                            CurrentUsesAvailable = at2.Value.Projectiles.CurrentUsesAvailable,
-                            MaxUses = at2.Value.Projectiles.MaxUses,
-                            Boomerang = at2.Value.Projectiles.Boomerang,
-                            UsesPerAttack = at2.Value.Projectiles.UsesPerAttack
+                            CurrentUsesAvailable = pair.Value.Projectiles.CurrentUsesAvailable,
+                            MaxUses = pair.Value.Projectiles.MaxUses,
+                            Boomerang = pair.Value.Projectiles.Boomerang,
+                            UsesPerAttack = pair.Value.Projectiles.UsesPerAttack
                         });
                     }
                 }

@@ -73,14 +73,14 @@ namespace BriveVia.Engine.Host {
         public Constant.WESS.Success UnitMoveToPosition(Unit unit, ref Block p, out Constant.WESS.AttackAftermath? aa) {
             // The controller moves first. Only a StealtherThere result hands off to E, which may
             // replace p; any other result leaves aa null.
-            var T = Kache.GetUnitControllerByUnitID(unit.UnitID).MovePosition(p, true);
-            if (T == Constant.WESS.Success.StealtherThere) {
+            var success = Kache.GetUnitControllerByUnitID(unit.UnitID).MovePosition(p, true);
+            if (success == Constant.WESS.Success.StealtherThere) {
                 // unit is cast to UnitController here.
-                T = E.SteatherOnMovePoint((UnitController)unit, ref p, out aa);
+                success = E.SteatherOnMovePoint((UnitController)unit, ref p, out aa);
             } else {
                 aa = null;
             }
-            return T;
+            return success;
         }
         public Constant.WESS.Success AttackMapPoint(Unit unit, Block attackPoint, Attack attackWith, out Constant.WESS.AttackAftermath aa) {
             // The attack always starts from the unit's current Location.
