@@ -61,9 +61,9 @@ namespace BriveVia.Engine.Entity
         public void ApplyToMap(Map map, Dictionary<int, TerrainType> terrainTypesByID)
         {
             // Logs each known terrain type ID and name before the blocks are applied.
-            foreach (KeyValuePair<int, TerrainType>  ping in terrainTypesByID)
+            foreach (KeyValuePair<int, TerrainType>  kvp in terrainTypesByID)
             {
-                Lo.g(ping.Key, ping.Value.Name);
+                Lo.g(kvp.Key, kvp.Value.Name);
             }
             foreach (Block sBlock in Blocks)
             {

@@ -78,12 +78,12 @@ namespace BriveVia.Engine.Entity {
                 this.ProjectilesByAttackID = new List<ProjectileSimple>();
                 // Only the attack ID and current uses are kept, with null uses becoming -1.
                 // MaxUses, UsesPerAttack, Boomerang and UsesDestroyedThisTurn are not carried.
-                foreach (var KVP1 in unit.ProjectilesByAttackID)
+                foreach (var KVP in unit.ProjectilesByAttackID)
                 {
                     this.ProjectilesByAttackID.Add(new ProjectileSimple()
                     {
-                        ForAttackID = KVP1.Key,
-                        CurrentUsesAvailable = KVP1.Value.CurrentUsesAvailable.HasValue ? KVP1.Value.CurrentUsesAvailable.Value : -1,
+                        ForAttackID = KVP.Key,
+                        CurrentUsesAvailable = KVP.Value.CurrentUsesAvailable.HasValue ? KVP.Value.CurrentUsesAvailable.Value : -1,
                     });
                 }
 
