@@ -63,7 +63,7 @@ namespace BriveVia.Device.Business
 			}
 		}
 		
-		string GoogleAdUnitIDStellar{
+		string GoogleAdUnitIDInterstitial{
 			get
 			{
 					switch (WESS.Game)
@@ -175,13 +175,13 @@ namespace BriveVia.Device.Business
 
 				// A new banner is created on every call to StartAds and no reference to it is
 				// kept.
-				GoogleMobileAds.Api.BannerView heyZapBannerView =
+				GoogleMobileAds.Api.BannerView bannerView =
 					new GoogleMobileAds.Api.BannerView(GoogleAdUnitIDBanner, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
-				heyZapBannerView.AdFailedToLoad += bannerView_AdFailedToLoad;
-				heyZapBannerView.AdLoaded += bannerView_AdLoaded;
-				GoogleMobileAds.Api.AdRequest request2 = new GoogleMobileAds.Api.AdRequest.Builder().Build();
-				Lo.g("request2", request2);
-                heyZapBannerView.LoadAd(request2);
+				bannerView.AdFailedToLoad += bannerView_AdFailedToLoad;
+				bannerView.AdLoaded += bannerView_AdLoaded;
+				GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+				Lo.g("request2", request);
+                bannerView.LoadAd(request);
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace BriveVia.Device.Business
 		/// </summary>
 		void ReloadGoogleAd(){
 			Lo.g("Ad.ReloadGoogleAd");
-			GoogleAd = new GoogleMobileAds.Api.InterstitialAd(GoogleAdUnitIDStellar);
+			GoogleAd = new GoogleMobileAds.Api.InterstitialAd(GoogleAdUnitIDInterstitial);
 			GoogleAd.AdClosed += GoogleAd_AdClosed;
 			GoogleAd.AdFailedToLoad += GoogleAd_AdFailedToLoad;
 			

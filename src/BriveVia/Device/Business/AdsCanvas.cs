@@ -70,7 +70,7 @@ namespace BriveVia.Device.Business{
                         return "ca-app-pub-XXXXXXXXXXXXXXXX/STOCKS_BANNER_UNIT_ID";
                 }
                 return string.Empty;}}
-        private string GoogleAdUnitIDStellar{get{switch(WESS.Game){
+        private string GoogleAdUnitIDInterstitial{get{switch(WESS.Game){
                     case WESS.Games.Arach:
                         return "ca-app-pub-XXXXXXXXXXXXXXXX/ARACH_INTERSTITIAL_UNIT_ID";
                     
@@ -207,7 +207,7 @@ namespace BriveVia.Device.Business{
 		/// </summary>
 		void ReloadGoogleAd() {
 			Lo.g(new object[]{"Ad.ReloadGoogleAd"});
-			GoogleAd = new InterstitialAd(GoogleAdUnitIDStellar);
+			GoogleAd = new InterstitialAd(GoogleAdUnitIDInterstitial);
             GoogleAd.AdClosed += GoogleAd_AdClosed;
             GoogleAd.AdFailedToLoad += GoogleAd_AdFailedToLoad;
 
