@@ -544,7 +544,7 @@ namespace BriveVia.Device.Business
         customRoomPropertiesForLobby = new string[0],
         isOpen = true,
         isVisible = true,
-        maxPlayers = (byte)2
+        maxPlayers = 2
       };
       if (privateRoom)
       {
@@ -552,8 +552,8 @@ namespace BriveVia.Device.Business
       }
       // A null lobby places the room in the default lobby.
       TypedLobby defaultLobby = null;
-      bool connected = PhotonNetwork.CreateRoom(name, roomOptions, defaultLobby);
-      if (!connected)
+      bool created = PhotonNetwork.CreateRoom(name, roomOptions, defaultLobby);
+      if (!created)
       {
         if (privateRoom)
         {
