@@ -136,11 +136,11 @@ namespace BriveVia.Device.Constant
                 go.GetComponent<Renderer>().enabled = visible;
             }
         }
-        public static bool CameraCanSeePoint(Camera cam, Vector3 to1)
+        public static bool CameraCanSeePoint(Camera cam, Vector3 point)
         {
             // The height is dropped, so the visible test is made against the ground point under
             // the target. A z below 0 means the point is behind the camera.
-            Vector3 to = new Vector3(to1.x, 0, to1.z);
+            Vector3 to = new Vector3(point.x, 0, point.z);
             Vector3 viewportPoint = cam.WorldToViewportPoint(to);
             bool see = viewportPoint.z >= 0 && (BriveVia.Engine.Constant.WESS.Math.BetweenInclusive(viewportPoint.x, 0,1)
                                                 && BriveVia.Engine.Constant.WESS.Math.BetweenInclusive(viewportPoint.y, 0, 1));
