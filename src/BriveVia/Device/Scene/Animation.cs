@@ -89,15 +89,15 @@ namespace BriveVia.Device.Scene
         /// Moves the camera over the action only when auto-move is on and the point is out of view.
         /// The camera keeps its height and only x and z follow the point.
         /// </summary>
-        protected void MoveCamera(UnityEngine.Vector3 to1)
+        protected void MoveCamera(UnityEngine.Vector3 point)
         {
             if (!SettingsVelrevia.AutoCameraMove) { return; }
-            if (UH.CameraCanSeePoint(MainCamera, to1)) { return; }
-            UnityEngine.Vector3 adjO = MainCamera.transform.localPosition;
-            UnityEngine.Vector3 to2 = new UnityEngine.Vector3(to1.x, adjO.y, to1.z);
+            if (UH.CameraCanSeePoint(MainCamera, point)) { return; }
+            UnityEngine.Vector3 cameraPosition = MainCamera.transform.localPosition;
+            UnityEngine.Vector3 newPosition = new UnityEngine.Vector3(point.x, cameraPosition.y, point.z);
 
-            Lo.g(new object[] { "MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, to2 });
-            MainCamera.transform.localPosition = to2;
+            Lo.g(new object[] { "MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, newPosition });
+            MainCamera.transform.localPosition = newPosition;
         }
         /// <summary>
         /// Resizes the HP and mana bars and starts the floating +/- numbers. Values are meant on a
@@ -473,8 +473,8 @@ namespace BriveVia.Device.Scene
             for (int m = 0; m < this.MagicsToDestroy.Count; m++)
             {
                 Lo.g(new object[] { "this.MagicsToDestroy[", m, "]=", this.MagicsToDestroy[m] });
-                MagicDestroyOn mday = this.MagicsToDestroy[m];
-                if (mday.BelongsToUnitID == unitID && mday.BelongsToUnitID != null)
+                MagicDestroyOn magic = this.MagicsToDestroy[m];
+                if (magic.BelongsToUnitID == unitID && magic.BelongsToUnitID != null)
                 {
                     this.MagicsToDestroy[m].MagicToDestroy.SetActive(false);
                     try
@@ -641,15 +641,15 @@ namespace BriveVia.Device.Scene
         private UnityEngine.Vector3 Parabola(UnityEngine.Vector3 start, UnityEngine.Vector3 end, float height, float t)
         {
             float r1 = (t * 2) - 1;
-            UnityEngine.Vector3 go = end - start;
+            UnityEngine.Vector3 travel = end - start;
             UnityEngine.Vector3 s1 = new UnityEngine.Vector3(start.x, end.y, start.z);
             UnityEngine.Vector3 s2 = end - s1;
             // The two cross products give a direction perpendicular to the line of travel, lying
             // in the plane that contains that line and its vertical drop. The hump is pushed along
             // this direction.
-            UnityEngine.Vector3 sx1 = UnityEngine.Vector3.Cross(go, s2);
+            UnityEngine.Vector3 sx1 = UnityEngine.Vector3.Cross(travel, s2);
 
-            UnityEngine.Vector3 uu = UnityEngine.Vector3.Cross(sx1, go);
+            UnityEngine.Vector3 uu = UnityEngine.Vector3.Cross(sx1, travel);
             // The direction is flipped when the end is higher than the start, so the hump stays on
             // the same side for climbing and descending legs.
             if (end.y > start.y)
@@ -657,7 +657,7 @@ namespace BriveVia.Device.Scene
                 uu = -uu;
             }
 
-            UnityEngine.Vector3 result = start + (t * go);
+            UnityEngine.Vector3 result = start + (t * travel);
             result += ((-r1 * r1) + 1) * height * uu.normalized;
             return result;
         }
@@ -735,8 +735,8 @@ namespace BriveVia.Device.Scene
                                     o = new UnityEngine.Vector3(aa.Traveler.ToPointPrev.y, aa.Traveler.ToPointPrev.x, aa.Traveler.ToPointPrev.z);
                                     d = new UnityEngine.Vector3(aa.Traveler.ToPoint.y, aa.Traveler.ToPoint.x, aa.Traveler.ToPoint.z);
 
-                                    UnityEngine.Vector3 go=UnityEngine.Vector3.zero;
-                                    UnityEngine.Vector3 a1 = UnityEngine.Vector3.zero;
+                                    UnityEngine.Vector3 arcPoint=UnityEngine.Vector3.zero;
+                                    UnityEngine.Vector3 lookAtPoint = UnityEngine.Vector3.zero;
                                     // Progress here is ticks over TimeTotal, from 0 at the start
                                     // of the leg to 1 at its end.
                                     float fracJourneyPath = ((float)timeDiff) / ((float)aa.TimeTotal);
@@ -744,20 +744,20 @@ namespace BriveVia.Device.Scene
                                     // and to the other side otherwise.
                                     if (aa.Traveler.ToPointPrev.z < aa.Traveler.ToPoint.z)
                                     {
-                                        go = this.Parabola(o, d, 360, fracJourneyPath);
+                                        arcPoint = this.Parabola(o, d, 360, fracJourneyPath);
                                         // A second point 0.1 further along the same arc gives the
                                         // direction the swarm faces, so it looks along its path of
                                         // travel.
-                                        a1 = this.Parabola(o, d, 360, fracJourneyPath + .1f);
+                                        lookAtPoint = this.Parabola(o, d, 360, fracJourneyPath + .1f);
                                     }
                                     else
                                     {
-                                        go = this.Parabola(o, d, -360, fracJourneyPath);
-                                        a1 = this.Parabola(o, d, -360, fracJourneyPath + .1f);
+                                        arcPoint = this.Parabola(o, d, -360, fracJourneyPath);
+                                        lookAtPoint = this.Parabola(o, d, -360, fracJourneyPath + .1f);
                                     }
-                                    a1 = new UnityEngine.Vector3(a1.y, a1.x, a1.z);
-                                    aa.AnimatingGameObject.transform.LookAt(a1);
-                                    aa.AnimatingGameObject.transform.position = new UnityEngine.Vector3(go.y, go.x, go.z);
+                                    lookAtPoint = new UnityEngine.Vector3(lookAtPoint.y, lookAtPoint.x, lookAtPoint.z);
+                                    aa.AnimatingGameObject.transform.LookAt(lookAtPoint);
+                                    aa.AnimatingGameObject.transform.position = new UnityEngine.Vector3(arcPoint.y, arcPoint.x, arcPoint.z);
                                 }
                                 else
                                 {
@@ -961,7 +961,7 @@ namespace BriveVia.Device.Scene
 				foreach (AnimationWithLengths step in animationSeq)
 				{
 					int framesInSeconds = UH.FramesInSeconds(step.Duration); //default FPS is 100
-					AnimationWithLengths a1 = new AnimationWithLengths()
+					AnimationWithLengths newStep = new AnimationWithLengths()
 					{
 						Duration = framesInSeconds,
 						SpecialEffect = step.SpecialEffect,
@@ -971,7 +971,7 @@ namespace BriveVia.Device.Scene
 					};
 					if (step.Traveler != null)
 					{
-						a1.Traveler = new Travel()
+						newStep.Traveler = new Travel()
 						{
 							ToDestination = step.Traveler.ToDestination,
 							ToOrigin = step.Traveler.ToOrigin,
@@ -979,7 +979,7 @@ namespace BriveVia.Device.Scene
 							UseParabola = step.Traveler.UseParabola
 						};
 					}
-					a.RemainingAnimations.Add(a1);
+					a.RemainingAnimations.Add(newStep);
 					if (!step.DontCountTowardDelay)
 					{
 						timeAnimationTakes += framesInSeconds;
@@ -1176,15 +1176,15 @@ namespace BriveVia.Device.Scene
 			{
 				foreach (AnimationWithLengths step in animationSeq)
 				{
-                    AnimationWithLengths AWL = new AnimationWithLengths();
-                    AWL.Duration = UH.FramesInSeconds(step.Duration); //default FPS is 100
-                    AWL.SpecialEffect = step.SpecialEffect;
-                    AWL.Action = step.Action;
-                    AWL.Traveler = null;
-                    AWL.AnimationModels = step.AnimationModels;
+                    AnimationWithLengths newStep = new AnimationWithLengths();
+                    newStep.Duration = UH.FramesInSeconds(step.Duration); //default FPS is 100
+                    newStep.SpecialEffect = step.SpecialEffect;
+                    newStep.Action = step.Action;
+                    newStep.Traveler = null;
+                    newStep.AnimationModels = step.AnimationModels;
 					if (step.Traveler != null)
 					{
-                        AWL.Traveler = new Travel()
+                        newStep.Traveler = new Travel()
 						{
 							ToDestination = step.Traveler.ToDestination,
 							ToOrigin = step.Traveler.ToOrigin,
@@ -1192,7 +1192,7 @@ namespace BriveVia.Device.Scene
 							UseParabola = step.Traveler.UseParabola
 						};
 					}
-                    a.RemainingAnimations.Add(AWL);
+                    a.RemainingAnimations.Add(newStep);
 					if (!step.DontCountTowardDelay) { timeAnimationTakes += UH.FramesInSeconds(step.Duration); } //default FPS is 100
 				}
 			}
@@ -1245,7 +1245,7 @@ namespace BriveVia.Device.Scene
                 {
                     // Missile steps play at twice their stored length.
                     int framesInSeconds = UH.FramesInSeconds(step.Duration * 2); //default FPS is 100
-                    AnimationWithLengths a1 = new AnimationWithLengths()
+                    AnimationWithLengths newStep = new AnimationWithLengths()
                     {
                         Duration = framesInSeconds,
                         SpecialEffect = step.SpecialEffect,
@@ -1255,7 +1255,7 @@ namespace BriveVia.Device.Scene
                     };
                     if (step.Traveler != null)
                     {
-                        a1.Traveler = new Travel()
+                        newStep.Traveler = new Travel()
                         {
                             ToDestination = step.Traveler.ToDestination,
                             ToOrigin = step.Traveler.ToOrigin,
@@ -1263,7 +1263,7 @@ namespace BriveVia.Device.Scene
                             UseParabola = step.Traveler.UseParabola
                         };
                     }
-                    a.RemainingAnimations.Add(a1);
+                    a.RemainingAnimations.Add(newStep);
                     if (!step.DontCountTowardDelay)
                     {
                         timeAnimationTakes += framesInSeconds;
@@ -1314,12 +1314,12 @@ namespace BriveVia.Device.Scene
             RemoveExpiredAnimations_Death(unit.UnitID);
 
 
-            Dictionary<int, List<AnimationWithLengths>> animationsByAnimeActionS = null;
+            Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             if (a.Unit != null) {
-            MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeActionS); }
+            MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeAction); }
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeActionS != null) {
-            animationsByAnimeActionS.TryGetValue(-8, out animationSeq); }
+            if (animationsByAnimeAction != null) {
+            animationsByAnimeAction.TryGetValue(-8, out animationSeq); }
             if (SettingsVelrevia.ShowFighting) { a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null }); }
             timeOtherShouldActivate=0;
             if (animationSeq!=null)
