@@ -1032,7 +1032,7 @@ namespace BriveVia.Device.Scene
             List<AnimationWithLengths> animationSeq = null;
             if (SettingsVelrevia.ShowFighting)
             {
-                if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-6, out animationSeq); }
+                if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Buffed, out animationSeq); }
                 a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null });
             }
             int timeAnimationTakes = 0;
@@ -1165,7 +1165,7 @@ namespace BriveVia.Device.Scene
             Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeAction);
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-2, out animationSeq); }
+            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Move, out animationSeq); }
 
             MovementAnimation(a);
 
@@ -1232,7 +1232,7 @@ namespace BriveVia.Device.Scene
             Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(MissileKey, out animationsByAnimeAction);
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-3, out animationSeq); }
+            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Missile, out animationSeq); }
 
             MovementAnimation(a);
 
@@ -1319,7 +1319,7 @@ namespace BriveVia.Device.Scene
             MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeAction); }
             List<AnimationWithLengths> animationSeq = null;
             if (animationsByAnimeAction != null) {
-            animationsByAnimeAction.TryGetValue(-8, out animationSeq); }
+            animationsByAnimeAction.TryGetValue((int)Actions.Death, out animationSeq); }
             if (SettingsVelrevia.ShowFighting) { a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null }); }
             timeOtherShouldActivate=0;
             if (animationSeq!=null)
