@@ -506,7 +506,7 @@ namespace BriveVia.Device.Scene
 				TimeToEndOn = 0,
 				Unit = unit,
 				Origin = unit.Location == null ? new UnityEngine.Vector3?() : unit.Location.ToVector3,
-				FacePoint = (UnityEngine.Vector3?)facePoint,
+				FacePoint = facePoint,
 				Action = null,
 				AttackID = null,
 				WasDeath = false,
@@ -1005,16 +1005,14 @@ namespace BriveVia.Device.Scene
 			Lo.g(new object[] { "AnimeStart_Buffed", delay, unit });
             if (unit == null) { return null; }
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
-            Block From = null;
-            if (unit.Location != null) { From = unit.Location; }
             AnimeOptions a = new AnimeOptions()
             {
                 AnimatingGameObject = go,
                 TimeStartedOn = Time,
                 TimeToEndOn = 0,
                 Unit = unit,
-                Origin = From == null ? new UnityEngine.Vector3?() : From.ToVector3,
-                FacePoint = (UnityEngine.Vector3?)facePoint,
+                Origin = unit.Location == null ? new UnityEngine.Vector3?() : unit.Location.ToVector3,
+                FacePoint = facePoint,
                 Action = Actions.Buffed,
                 AttackID = null,
                 WasDeath = false,
@@ -1131,7 +1129,6 @@ namespace BriveVia.Device.Scene
 		public int? AnimeStart_Move(int delay, Unit unit, int humanPlayingAsPlayerID, Cache cache)
 		{
 			Lo.g(new object[] { "AnimeStart_Move", delay, unit });
-			int? timeOtherShouldActivate = null;
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             Lo.g(new object[] { "AnimeStart_Move", "go=", go });
             bool canSee = true;
@@ -1197,8 +1194,7 @@ namespace BriveVia.Device.Scene
 				}
 			}
 			AnimeNext(a, cache);
-			timeOtherShouldActivate = (int)UH.FramesInSeconds(0.25f);
-			return timeOtherShouldActivate;
+			return UH.FramesInSeconds(0.25f);
 		}
         /// <summary>
         /// Flies a missile object from origin to target using the shared missile table (key
