@@ -155,7 +155,7 @@ namespace BriveVia.Device.Business{
                 return;
             }
             
-            Lo.g(new object[]{"Ad.ShowAd"});
+            Lo.g("Ad.ShowAd");
 
             try {
                 if (HZInterstitialAd.isAvailable("default")) {
@@ -166,7 +166,7 @@ namespace BriveVia.Device.Business{
                 // notified while that ad may still be on screen.
                 MoveThingsPostAd();
             } catch(System.Exception ex) {
-                Lo.g(new object[]{"************** err: " + ex.ToString()});
+                Lo.g("************** err: " + ex.ToString());
                 MoveThingsPostAd();
             }
         }
@@ -174,11 +174,11 @@ namespace BriveVia.Device.Business{
         #region Google Ads
         
         void bannerView_AdLoaded(object sender, System.EventArgs e) {
-			Lo.g(new object[]{"ad.bannerView_AdLoaded"});
+			Lo.g("ad.bannerView_AdLoaded");
 		}
 
 		void bannerView_AdFailedToLoad(object sender, GoogleMobileAds.Api.AdFailedToLoadEventArgs e) {
-			Lo.g(new object[]{"ad.bannerView_AdFailedToLoad", e.Message});
+			Lo.g("ad.bannerView_AdFailedToLoad", e.Message);
 		}
 
 		/// <summary>
@@ -206,7 +206,7 @@ namespace BriveVia.Device.Business{
 		/// can leave the old instance still reporting closes and failures.
 		/// </summary>
 		void ReloadGoogleAd() {
-			Lo.g(new object[]{"Ad.ReloadGoogleAd"});
+			Lo.g("Ad.ReloadGoogleAd");
 			GoogleAd = new InterstitialAd(GoogleAdUnitIDInterstitial);
             GoogleAd.AdClosed += GoogleAd_AdClosed;
             GoogleAd.AdFailedToLoad += GoogleAd_AdFailedToLoad;
@@ -220,12 +220,12 @@ namespace BriveVia.Device.Business{
         /// waiting.
         /// </summary>
         void GoogleAd_AdFailedToLoad(object sender, AdFailedToLoadEventArgs e) {
-            Lo.g(new object[]{"Ad.GoogleAd_AdFailedToLoad. " + e.Message});
+            Lo.g("Ad.GoogleAd_AdFailedToLoad. " + e.Message);
             MoveThingsPostAd();
         }
 
         void GoogleAd_AdClosed(object sender, System.EventArgs e) {
-            Lo.g(new object[]{"Ad.GoogleAd_AdClosed."});
+            Lo.g("Ad.GoogleAd_AdClosed.");
             MoveThingsPostAd();
         }
         

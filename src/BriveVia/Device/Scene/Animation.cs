@@ -96,7 +96,7 @@ namespace BriveVia.Device.Scene
             UnityEngine.Vector3 cameraPosition = MainCamera.transform.localPosition;
             UnityEngine.Vector3 newPosition = new UnityEngine.Vector3(point.x, cameraPosition.y, point.z);
 
-            Lo.g(new object[] { "MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, newPosition });
+            Lo.g("MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, newPosition);
             MainCamera.transform.localPosition = newPosition;
         }
         /// <summary>
@@ -105,7 +105,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public void DrawHPMana(UnityEngine.GameObject model, int hp, int mp, int deltaHP, int deltaMP, int delay, int humanPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "DrawHPMana", "model=", model, "hp=", hp, "mp=", mp, "deltaHP=", deltaHP, "deltaMP=", deltaMP, "delay=", delay });
+            Lo.g("DrawHPMana", "model=", model, "hp=", hp, "mp=", mp, "deltaHP=", deltaHP, "deltaMP=", deltaMP, "delay=", delay);
             // Scale = 4 - (10 - value) × 0.4 and offset = -(10 - value) × 0.4 from the default
             // position. For example, hp 10 gives scale 4 and offset 0, hp 5 gives scale 2 and
             // offset -2, and hp 0 would give scale 0.
@@ -195,7 +195,7 @@ namespace BriveVia.Device.Scene
             if (Aud == null)
             {
              Aud = this.GetComponentInChildren<AudioSource>();
-             Lo.g(new object[] { "Animation this.Audio =", Aud });
+             Lo.g("Animation this.Audio =", Aud);
             }
 			if (!SettingsVelrevia.Sound || Aud == null || (action == null && attackID == null)) { return; }
 			Dictionary<int, AudioClip> soundByOtherInt;
@@ -229,9 +229,9 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		protected void PlayAnimation(Transform trans, string animation)
 		{
-            Lo.g(new object[] { "PlayAnimation trans=", trans, "animation=", animation });
+            Lo.g("PlayAnimation trans=", trans, "animation=", animation);
             UnityEngine.Animation anime = trans.GetComponent<UnityEngine.Animation>();
-            Lo.g(new object[] { "PlayAnimation anime=", anime });
+            Lo.g("PlayAnimation anime=", anime);
             if (anime != null)
             {
                 anime.Play(animation);
@@ -239,7 +239,7 @@ namespace BriveVia.Device.Scene
             else
             {
                 UnityEngine.Animator anim = trans.GetComponent<UnityEngine.Animator>();
-                Lo.g(new object[] { "PlayAnimation animator=", anim });
+                Lo.g("PlayAnimation animator=", anim);
                 anim.Play(animation);
             }
 
@@ -340,7 +340,7 @@ namespace BriveVia.Device.Scene
 						addToTimeFinishAnimation = (UInt64)UH.FramesInSeconds(1.25f);
 						break;
                     case Actions.Attack:
-                        Lo.g(new object[] { "****************************************Attack Camera Move**" });
+                        Lo.g("****************************************Attack Camera Move**");
                         if (aa.FacePoint != null)
                         {
                             this.MoveCamera((UnityEngine.Vector3)aa.FacePoint);
@@ -436,7 +436,7 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public void RemoveExpiredAnimations(int playerID)
 		{
-            Lo.g(new object[] { "RemoveExpiredAnimations", playerID });
+            Lo.g("RemoveExpiredAnimations", playerID);
 			//Check For Destroy Magic
 			for (int m = 0; m < this.MagicsToDestroy.Count; m++)
 			{
@@ -444,7 +444,7 @@ namespace BriveVia.Device.Scene
                 // copy. Changing a field of the element read from the list would not be stored
                 // back.
                 this.MagicsToDestroy[m] = this.MagicsToDestroy[m].CopyMinusOne();
-                Lo.g(new object[] { "RemoveExpiredAnimations", this.MagicsToDestroy[m] });
+                Lo.g("RemoveExpiredAnimations", this.MagicsToDestroy[m]);
 				if (this.MagicsToDestroy[m].TurnsToDestruction <= 0)
 				{
 					this.MagicsToDestroy[m].MagicToDestroy.SetActive(false);
@@ -452,7 +452,7 @@ namespace BriveVia.Device.Scene
 					{
 						UnityEngine.Object.Destroy(this.MagicsToDestroy[m].MagicToDestroy);
 					}
-                    catch (Exception ex) { Lo.g(new object[] { ex }); }
+                    catch (Exception ex) { Lo.g(ex); }
 					// After RemoveAt the next item slides into index m. Stepping m back keeps that
 					// item from being skipped.
 					this.MagicsToDestroy.RemoveAt(m);
@@ -468,11 +468,11 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public void RemoveExpiredAnimations_Death(int unitID)
         {
-            Lo.g(new object[] { "RemoveExpiredAnimations_Death", unitID });
+            Lo.g("RemoveExpiredAnimations_Death", unitID);
             //Check For Destroy Magic
             for (int m = 0; m < this.MagicsToDestroy.Count; m++)
             {
-                Lo.g(new object[] { "this.MagicsToDestroy[", m, "]=", this.MagicsToDestroy[m] });
+                Lo.g("this.MagicsToDestroy[", m, "]=", this.MagicsToDestroy[m]);
                 MagicDestroyOn magic = this.MagicsToDestroy[m];
                 if (magic.BelongsToUnitID == unitID && magic.BelongsToUnitID != null)
                 {
@@ -481,7 +481,7 @@ namespace BriveVia.Device.Scene
                     {
                         UnityEngine.Object.Destroy(this.MagicsToDestroy[m].MagicToDestroy);
                     }
-                    catch (Exception ex) { Lo.g(new object[] { ex }); }
+                    catch (Exception ex) { Lo.g(ex); }
                     this.MagicsToDestroy.RemoveAt(m);
                     m--;
                 }
@@ -497,7 +497,7 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_GetHit(int delay, Unit unit, UnityEngine.Vector3 facePoint, Attack attack, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_GetHit", delay, unit });
+			Lo.g("AnimeStart_GetHit", delay, unit);
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             AnimeOptions a = new AnimeOptions()
 			{
@@ -578,11 +578,10 @@ namespace BriveVia.Device.Scene
             float pointsDamageMulitplier, float pointsPerUnitAlive,
             int humanPlayingAsPlayerID, int opponentPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "AnimateOthersAttacked",
+            Lo.g("AnimateOthersAttacked",
                 "unit=", unit, "p=", p,
                 "timeGetHitShouldActivate=", timeGetHitShouldActivate, "attack=",
-                attack
-            });
+                attack);
             if (unit == null) { return 0.0f; }
 
             float pointsScored = 0.0f;
@@ -795,7 +794,7 @@ namespace BriveVia.Device.Scene
                                 }
                                 catch (Exception ex)
                                 {
-                                    Lo.g(new object[] { "ex.Anime.Actions.TextFloat", "aa=", aa, "o=",o, "d=",d, "moveJourneyLength=", fromOriginToFacePointDistance, "fracJourney=", fracJourney, "Time=", this.Time, "ex=", ex});                                    
+                                    Lo.g("ex.Anime.Actions.TextFloat", "aa=", aa, "o=",o, "d=",d, "moveJourneyLength=", fromOriginToFacePointDistance, "fracJourney=", fracJourney, "Time=", this.Time, "ex=", ex);                                    
                                 }
                             }
                             break;
@@ -862,7 +861,7 @@ namespace BriveVia.Device.Scene
             if (playerID == humanPlayingAsPlayerID) { dloc = cache.Map.DeathLocationsPlayer1[dloci]; }
             else { dloc = cache.Map.DeathLocationsPlayer2[dloci]; }
             this.BringOutYourDead[playerID]++; //For Next
-            Lo.g(new object[]{"DeathPoint","playerID=",playerID, "dloc=",dloc});
+            Lo.g("DeathPoint","playerID=",playerID, "dloc=",dloc);
             return dloc;
         }
 
@@ -873,7 +872,7 @@ namespace BriveVia.Device.Scene
         public int? AnimeStart_TextFloat(int delay, UnityEngine.GameObject floatText, int humanPlayingAsPlayerID, 
                                     UnityEngine.Vector3 originPoint, UnityEngine.Vector3 facePoint, Cache cache)
         {
-            Lo.g(new object[] { "AnimeStart_TextFloat", delay });
+            Lo.g("AnimeStart_TextFloat", delay);
             AnimeOptions a = new AnimeOptions()
             {
                 AnimatingGameObject = floatText,
@@ -913,7 +912,7 @@ namespace BriveVia.Device.Scene
 		public int? AnimeStart_Attack(int delay, Unit unit, int? attackID, UnityEngine.Vector3 attackPoint,
             bool concealmentLeveChanged, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
 		{
-			Lo.g(new object[] { "AnimeStart_Attack", delay, unit });
+			Lo.g("AnimeStart_Attack", delay, unit);
 			timeGetHitShouldActivate = null;
 			AnimeOptions a = new AnimeOptions()
 			{
@@ -983,7 +982,7 @@ namespace BriveVia.Device.Scene
 					if (!step.DontCountTowardDelay)
 					{
 						timeAnimationTakes += framesInSeconds;
-						Lo.g(new object[] { "anime.TimeGetHitShouldActivate=", step.TimeGetHitShouldActivate });
+						Lo.g("anime.TimeGetHitShouldActivate=", step.TimeGetHitShouldActivate);
 						// The hit time adds each counted step's TimeGetHitShouldActivate in
 						// frames, or 0.1 s per step when it is unset.
 						timeGetHitShouldActivate = (int)timeGetHitShouldActivate + UH.FramesInSeconds(step.TimeGetHitShouldActivate == null ? 0.1f : (float)step.TimeGetHitShouldActivate);
@@ -991,7 +990,7 @@ namespace BriveVia.Device.Scene
 				}
 			}
 			AnimeNext(a, cache);
-            Lo.g(new object[] { "2.AnimeStart_Attack", "timeAnimationTakes=", timeAnimationTakes, "timeGetHitShouldActivate=", timeGetHitShouldActivate });
+            Lo.g("2.AnimeStart_Attack", "timeAnimationTakes=", timeAnimationTakes, "timeGetHitShouldActivate=", timeGetHitShouldActivate);
 			return timeAnimationTakes;
 		}
 
@@ -1002,7 +1001,7 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_Buffed(int delay, Unit unit, UnityEngine.Vector3 facePoint, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_Buffed", delay, unit });
+			Lo.g("AnimeStart_Buffed", delay, unit);
             if (unit == null) { return null; }
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             AnimeOptions a = new AnimeOptions()
@@ -1072,7 +1071,7 @@ namespace BriveVia.Device.Scene
         public int? AnimeStart_PathHiveSwarm(int delay, UnityEngine.GameObject missile, UnityEngine.Vector3 origin, UnityEngine.Vector3 target,
             int? attackID, List<AnimationWithLengths> pathVector3, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
         {
-            Lo.g(new object[] { "AnimeStart_PathStarfighters", delay });
+            Lo.g("AnimeStart_PathStarfighters", delay);
             timeGetHitShouldActivate = null;
 
             AnimeOptions a = new AnimeOptions
@@ -1128,9 +1127,9 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_Move(int delay, Unit unit, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_Move", delay, unit });
+			Lo.g("AnimeStart_Move", delay, unit);
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
-            Lo.g(new object[] { "AnimeStart_Move", "go=", go });
+            Lo.g("AnimeStart_Move", "go=", go);
             bool canSee = true;
             // Own units count as visible. For others, visibility decides whether the camera
             // follows the move.
@@ -1202,7 +1201,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public int? AnimeStart_Missile(int delay, UnityEngine.GameObject missile, UnityEngine.Vector3 origin, UnityEngine.Vector3 target, int? attackID, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
         {
-            Lo.g(new object[] { "AnimeStart_Missile", delay });
+            Lo.g("AnimeStart_Missile", delay);
             timeGetHitShouldActivate = null;
             AnimeOptions a = new AnimeOptions
             {
@@ -1283,7 +1282,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public int? AnimeStart_Death(int delay, Unit unit, int humanPlayingAsPlayerID, int opponentPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "1.AnimeStart_Death", "delay=",delay, "unit=",unit});
+            Lo.g("1.AnimeStart_Death", "delay=",delay, "unit=",unit);
             int? timeOtherShouldActivate = null;
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             AnimeOptions a = new AnimeOptions()
