@@ -89,15 +89,15 @@ namespace BriveVia.Device.Scene
         /// Moves the camera over the action only when auto-move is on and the point is out of view.
         /// The camera keeps its height and only x and z follow the point.
         /// </summary>
-        protected void MoveCamera(UnityEngine.Vector3 to1)
+        protected void MoveCamera(UnityEngine.Vector3 point)
         {
             if (!SettingsVelrevia.AutoCameraMove) { return; }
-            if (UH.CameraCanSeePoint(MainCamera, to1)) { return; }
-            UnityEngine.Vector3 adjO = MainCamera.transform.localPosition;
-            UnityEngine.Vector3 to2 = new UnityEngine.Vector3(to1.x, adjO.y, to1.z);
+            if (UH.CameraCanSeePoint(MainCamera, point)) { return; }
+            UnityEngine.Vector3 cameraPosition = MainCamera.transform.localPosition;
+            UnityEngine.Vector3 newPosition = new UnityEngine.Vector3(point.x, cameraPosition.y, point.z);
 
-            Lo.g(new object[] { "MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, to2 });
-            MainCamera.transform.localPosition = to2;
+            Lo.g("MC.MainCamera.transform.localPosition", MainCamera.transform.localPosition, newPosition);
+            MainCamera.transform.localPosition = newPosition;
         }
         /// <summary>
         /// Resizes the HP and mana bars and starts the floating +/- numbers. Values are meant on a
@@ -105,7 +105,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public void DrawHPMana(UnityEngine.GameObject model, int hp, int mp, int deltaHP, int deltaMP, int delay, int humanPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "DrawHPMana", "model=", model, "hp=", hp, "mp=", mp, "deltaHP=", deltaHP, "deltaMP=", deltaMP, "delay=", delay });
+            Lo.g("DrawHPMana", "model=", model, "hp=", hp, "mp=", mp, "deltaHP=", deltaHP, "deltaMP=", deltaMP, "delay=", delay);
             // Scale = 4 - (10 - value) × 0.4 and offset = -(10 - value) × 0.4 from the default
             // position. For example, hp 10 gives scale 4 and offset 0, hp 5 gives scale 2 and
             // offset -2, and hp 0 would give scale 0.
@@ -195,7 +195,7 @@ namespace BriveVia.Device.Scene
             if (Aud == null)
             {
              Aud = this.GetComponentInChildren<AudioSource>();
-             Lo.g(new object[] { "Animation this.Audio =", Aud });
+             Lo.g("Animation this.Audio =", Aud);
             }
 			if (!SettingsVelrevia.Sound || Aud == null || (action == null && attackID == null)) { return; }
 			Dictionary<int, AudioClip> soundByOtherInt;
@@ -229,9 +229,9 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		protected void PlayAnimation(Transform trans, string animation)
 		{
-            Lo.g(new object[] { "PlayAnimation trans=", trans, "animation=", animation });
+            Lo.g("PlayAnimation trans=", trans, "animation=", animation);
             UnityEngine.Animation anime = trans.GetComponent<UnityEngine.Animation>();
-            Lo.g(new object[] { "PlayAnimation anime=", anime });
+            Lo.g("PlayAnimation anime=", anime);
             if (anime != null)
             {
                 anime.Play(animation);
@@ -239,7 +239,7 @@ namespace BriveVia.Device.Scene
             else
             {
                 UnityEngine.Animator anim = trans.GetComponent<UnityEngine.Animator>();
-                Lo.g(new object[] { "PlayAnimation animator=", anim });
+                Lo.g("PlayAnimation animator=", anim);
                 anim.Play(animation);
             }
 
@@ -340,7 +340,7 @@ namespace BriveVia.Device.Scene
 						addToTimeFinishAnimation = (UInt64)UH.FramesInSeconds(1.25f);
 						break;
                     case Actions.Attack:
-                        Lo.g(new object[] { "****************************************Attack Camera Move**" });
+                        Lo.g("****************************************Attack Camera Move**");
                         if (aa.FacePoint != null)
                         {
                             this.MoveCamera((UnityEngine.Vector3)aa.FacePoint);
@@ -436,7 +436,7 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public void RemoveExpiredAnimations(int playerID)
 		{
-            Lo.g(new object[] { "RemoveExpiredAnimations", playerID });
+            Lo.g("RemoveExpiredAnimations", playerID);
 			//Check For Destroy Magic
 			for (int m = 0; m < this.MagicsToDestroy.Count; m++)
 			{
@@ -444,7 +444,7 @@ namespace BriveVia.Device.Scene
                 // copy. Changing a field of the element read from the list would not be stored
                 // back.
                 this.MagicsToDestroy[m] = this.MagicsToDestroy[m].CopyMinusOne();
-                Lo.g(new object[] { "RemoveExpiredAnimations", this.MagicsToDestroy[m] });
+                Lo.g("RemoveExpiredAnimations", this.MagicsToDestroy[m]);
 				if (this.MagicsToDestroy[m].TurnsToDestruction <= 0)
 				{
 					this.MagicsToDestroy[m].MagicToDestroy.SetActive(false);
@@ -452,7 +452,7 @@ namespace BriveVia.Device.Scene
 					{
 						UnityEngine.Object.Destroy(this.MagicsToDestroy[m].MagicToDestroy);
 					}
-                    catch (Exception ex) { Lo.g(new object[] { ex }); }
+                    catch (Exception ex) { Lo.g(ex); }
 					// After RemoveAt the next item slides into index m. Stepping m back keeps that
 					// item from being skipped.
 					this.MagicsToDestroy.RemoveAt(m);
@@ -468,20 +468,20 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public void RemoveExpiredAnimations_Death(int unitID)
         {
-            Lo.g(new object[] { "RemoveExpiredAnimations_Death", unitID });
+            Lo.g("RemoveExpiredAnimations_Death", unitID);
             //Check For Destroy Magic
             for (int m = 0; m < this.MagicsToDestroy.Count; m++)
             {
-                Lo.g(new object[] { "this.MagicsToDestroy[", m, "]=", this.MagicsToDestroy[m] });
-                MagicDestroyOn mday = this.MagicsToDestroy[m];
-                if (mday.BelongsToUnitID == unitID && mday.BelongsToUnitID != null)
+                Lo.g("this.MagicsToDestroy[", m, "]=", this.MagicsToDestroy[m]);
+                MagicDestroyOn magic = this.MagicsToDestroy[m];
+                if (magic.BelongsToUnitID == unitID && magic.BelongsToUnitID != null)
                 {
                     this.MagicsToDestroy[m].MagicToDestroy.SetActive(false);
                     try
                     {
                         UnityEngine.Object.Destroy(this.MagicsToDestroy[m].MagicToDestroy);
                     }
-                    catch (Exception ex) { Lo.g(new object[] { ex }); }
+                    catch (Exception ex) { Lo.g(ex); }
                     this.MagicsToDestroy.RemoveAt(m);
                     m--;
                 }
@@ -497,7 +497,7 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_GetHit(int delay, Unit unit, UnityEngine.Vector3 facePoint, Attack attack, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_GetHit", delay, unit });
+			Lo.g("AnimeStart_GetHit", delay, unit);
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             AnimeOptions a = new AnimeOptions()
 			{
@@ -506,7 +506,7 @@ namespace BriveVia.Device.Scene
 				TimeToEndOn = 0,
 				Unit = unit,
 				Origin = unit.Location == null ? new UnityEngine.Vector3?() : unit.Location.ToVector3,
-				FacePoint = (UnityEngine.Vector3?)facePoint,
+				FacePoint = facePoint,
 				Action = null,
 				AttackID = null,
 				WasDeath = false,
@@ -578,11 +578,10 @@ namespace BriveVia.Device.Scene
             float pointsDamageMulitplier, float pointsPerUnitAlive,
             int humanPlayingAsPlayerID, int opponentPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "AnimateOthersAttacked",
+            Lo.g("AnimateOthersAttacked",
                 "unit=", unit, "p=", p,
                 "timeGetHitShouldActivate=", timeGetHitShouldActivate, "attack=",
-                attack
-            });
+                attack);
             if (unit == null) { return 0.0f; }
 
             float pointsScored = 0.0f;
@@ -641,15 +640,15 @@ namespace BriveVia.Device.Scene
         private UnityEngine.Vector3 Parabola(UnityEngine.Vector3 start, UnityEngine.Vector3 end, float height, float t)
         {
             float r1 = (t * 2) - 1;
-            UnityEngine.Vector3 go = end - start;
+            UnityEngine.Vector3 travel = end - start;
             UnityEngine.Vector3 s1 = new UnityEngine.Vector3(start.x, end.y, start.z);
             UnityEngine.Vector3 s2 = end - s1;
             // The two cross products give a direction perpendicular to the line of travel, lying
             // in the plane that contains that line and its vertical drop. The hump is pushed along
             // this direction.
-            UnityEngine.Vector3 sx1 = UnityEngine.Vector3.Cross(go, s2);
+            UnityEngine.Vector3 sx1 = UnityEngine.Vector3.Cross(travel, s2);
 
-            UnityEngine.Vector3 uu = UnityEngine.Vector3.Cross(sx1, go);
+            UnityEngine.Vector3 uu = UnityEngine.Vector3.Cross(sx1, travel);
             // The direction is flipped when the end is higher than the start, so the hump stays on
             // the same side for climbing and descending legs.
             if (end.y > start.y)
@@ -657,7 +656,7 @@ namespace BriveVia.Device.Scene
                 uu = -uu;
             }
 
-            UnityEngine.Vector3 result = start + (t * go);
+            UnityEngine.Vector3 result = start + (t * travel);
             result += ((-r1 * r1) + 1) * height * uu.normalized;
             return result;
         }
@@ -735,8 +734,8 @@ namespace BriveVia.Device.Scene
                                     o = new UnityEngine.Vector3(aa.Traveler.ToPointPrev.y, aa.Traveler.ToPointPrev.x, aa.Traveler.ToPointPrev.z);
                                     d = new UnityEngine.Vector3(aa.Traveler.ToPoint.y, aa.Traveler.ToPoint.x, aa.Traveler.ToPoint.z);
 
-                                    UnityEngine.Vector3 go=UnityEngine.Vector3.zero;
-                                    UnityEngine.Vector3 a1 = UnityEngine.Vector3.zero;
+                                    UnityEngine.Vector3 arcPoint=UnityEngine.Vector3.zero;
+                                    UnityEngine.Vector3 lookAtPoint = UnityEngine.Vector3.zero;
                                     // Progress here is ticks over TimeTotal, from 0 at the start
                                     // of the leg to 1 at its end.
                                     float fracJourneyPath = ((float)timeDiff) / ((float)aa.TimeTotal);
@@ -744,20 +743,20 @@ namespace BriveVia.Device.Scene
                                     // and to the other side otherwise.
                                     if (aa.Traveler.ToPointPrev.z < aa.Traveler.ToPoint.z)
                                     {
-                                        go = this.Parabola(o, d, 360, fracJourneyPath);
+                                        arcPoint = this.Parabola(o, d, 360, fracJourneyPath);
                                         // A second point 0.1 further along the same arc gives the
                                         // direction the swarm faces, so it looks along its path of
                                         // travel.
-                                        a1 = this.Parabola(o, d, 360, fracJourneyPath + .1f);
+                                        lookAtPoint = this.Parabola(o, d, 360, fracJourneyPath + .1f);
                                     }
                                     else
                                     {
-                                        go = this.Parabola(o, d, -360, fracJourneyPath);
-                                        a1 = this.Parabola(o, d, -360, fracJourneyPath + .1f);
+                                        arcPoint = this.Parabola(o, d, -360, fracJourneyPath);
+                                        lookAtPoint = this.Parabola(o, d, -360, fracJourneyPath + .1f);
                                     }
-                                    a1 = new UnityEngine.Vector3(a1.y, a1.x, a1.z);
-                                    aa.AnimatingGameObject.transform.LookAt(a1);
-                                    aa.AnimatingGameObject.transform.position = new UnityEngine.Vector3(go.y, go.x, go.z);
+                                    lookAtPoint = new UnityEngine.Vector3(lookAtPoint.y, lookAtPoint.x, lookAtPoint.z);
+                                    aa.AnimatingGameObject.transform.LookAt(lookAtPoint);
+                                    aa.AnimatingGameObject.transform.position = new UnityEngine.Vector3(arcPoint.y, arcPoint.x, arcPoint.z);
                                 }
                                 else
                                 {
@@ -795,7 +794,7 @@ namespace BriveVia.Device.Scene
                                 }
                                 catch (Exception ex)
                                 {
-                                    Lo.g(new object[] { "ex.Anime.Actions.TextFloat", "aa=", aa, "o=",o, "d=",d, "moveJourneyLength=", fromOriginToFacePointDistance, "fracJourney=", fracJourney, "Time=", this.Time, "ex=", ex});                                    
+                                    Lo.g("ex.Anime.Actions.TextFloat", "aa=", aa, "o=",o, "d=",d, "moveJourneyLength=", fromOriginToFacePointDistance, "fracJourney=", fracJourney, "Time=", this.Time, "ex=", ex);                                    
                                 }
                             }
                             break;
@@ -862,7 +861,7 @@ namespace BriveVia.Device.Scene
             if (playerID == humanPlayingAsPlayerID) { dloc = cache.Map.DeathLocationsPlayer1[dloci]; }
             else { dloc = cache.Map.DeathLocationsPlayer2[dloci]; }
             this.BringOutYourDead[playerID]++; //For Next
-            Lo.g(new object[]{"DeathPoint","playerID=",playerID, "dloc=",dloc});
+            Lo.g("DeathPoint","playerID=",playerID, "dloc=",dloc);
             return dloc;
         }
 
@@ -873,7 +872,7 @@ namespace BriveVia.Device.Scene
         public int? AnimeStart_TextFloat(int delay, UnityEngine.GameObject floatText, int humanPlayingAsPlayerID, 
                                     UnityEngine.Vector3 originPoint, UnityEngine.Vector3 facePoint, Cache cache)
         {
-            Lo.g(new object[] { "AnimeStart_TextFloat", delay });
+            Lo.g("AnimeStart_TextFloat", delay);
             AnimeOptions a = new AnimeOptions()
             {
                 AnimatingGameObject = floatText,
@@ -913,7 +912,7 @@ namespace BriveVia.Device.Scene
 		public int? AnimeStart_Attack(int delay, Unit unit, int? attackID, UnityEngine.Vector3 attackPoint,
             bool concealmentLeveChanged, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
 		{
-			Lo.g(new object[] { "AnimeStart_Attack", delay, unit });
+			Lo.g("AnimeStart_Attack", delay, unit);
 			timeGetHitShouldActivate = null;
 			AnimeOptions a = new AnimeOptions()
 			{
@@ -961,7 +960,7 @@ namespace BriveVia.Device.Scene
 				foreach (AnimationWithLengths step in animationSeq)
 				{
 					int framesInSeconds = UH.FramesInSeconds(step.Duration); //default FPS is 100
-					AnimationWithLengths a1 = new AnimationWithLengths()
+					AnimationWithLengths newStep = new AnimationWithLengths()
 					{
 						Duration = framesInSeconds,
 						SpecialEffect = step.SpecialEffect,
@@ -971,7 +970,7 @@ namespace BriveVia.Device.Scene
 					};
 					if (step.Traveler != null)
 					{
-						a1.Traveler = new Travel()
+						newStep.Traveler = new Travel()
 						{
 							ToDestination = step.Traveler.ToDestination,
 							ToOrigin = step.Traveler.ToOrigin,
@@ -979,11 +978,11 @@ namespace BriveVia.Device.Scene
 							UseParabola = step.Traveler.UseParabola
 						};
 					}
-					a.RemainingAnimations.Add(a1);
+					a.RemainingAnimations.Add(newStep);
 					if (!step.DontCountTowardDelay)
 					{
 						timeAnimationTakes += framesInSeconds;
-						Lo.g(new object[] { "anime.TimeGetHitShouldActivate=", step.TimeGetHitShouldActivate });
+						Lo.g("anime.TimeGetHitShouldActivate=", step.TimeGetHitShouldActivate);
 						// The hit time adds each counted step's TimeGetHitShouldActivate in
 						// frames, or 0.1 s per step when it is unset.
 						timeGetHitShouldActivate = (int)timeGetHitShouldActivate + UH.FramesInSeconds(step.TimeGetHitShouldActivate == null ? 0.1f : (float)step.TimeGetHitShouldActivate);
@@ -991,7 +990,7 @@ namespace BriveVia.Device.Scene
 				}
 			}
 			AnimeNext(a, cache);
-            Lo.g(new object[] { "2.AnimeStart_Attack", "timeAnimationTakes=", timeAnimationTakes, "timeGetHitShouldActivate=", timeGetHitShouldActivate });
+            Lo.g("2.AnimeStart_Attack", "timeAnimationTakes=", timeAnimationTakes, "timeGetHitShouldActivate=", timeGetHitShouldActivate);
 			return timeAnimationTakes;
 		}
 
@@ -1002,19 +1001,17 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_Buffed(int delay, Unit unit, UnityEngine.Vector3 facePoint, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_Buffed", delay, unit });
+			Lo.g("AnimeStart_Buffed", delay, unit);
             if (unit == null) { return null; }
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
-            Block From = null;
-            if (unit.Location != null) { From = unit.Location; }
             AnimeOptions a = new AnimeOptions()
             {
                 AnimatingGameObject = go,
                 TimeStartedOn = Time,
                 TimeToEndOn = 0,
                 Unit = unit,
-                Origin = From == null ? new UnityEngine.Vector3?() : From.ToVector3,
-                FacePoint = (UnityEngine.Vector3?)facePoint,
+                Origin = unit.Location == null ? new UnityEngine.Vector3?() : unit.Location.ToVector3,
+                FacePoint = facePoint,
                 Action = Actions.Buffed,
                 AttackID = null,
                 WasDeath = false,
@@ -1032,7 +1029,7 @@ namespace BriveVia.Device.Scene
             List<AnimationWithLengths> animationSeq = null;
             if (SettingsVelrevia.ShowFighting)
             {
-                if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-6, out animationSeq); }
+                if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Buffed, out animationSeq); }
                 a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null });
             }
             int timeAnimationTakes = 0;
@@ -1074,7 +1071,7 @@ namespace BriveVia.Device.Scene
         public int? AnimeStart_PathHiveSwarm(int delay, UnityEngine.GameObject missile, UnityEngine.Vector3 origin, UnityEngine.Vector3 target,
             int? attackID, List<AnimationWithLengths> pathVector3, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
         {
-            Lo.g(new object[] { "AnimeStart_PathStarfighters", delay });
+            Lo.g("AnimeStart_PathStarfighters", delay);
             timeGetHitShouldActivate = null;
 
             AnimeOptions a = new AnimeOptions
@@ -1130,10 +1127,9 @@ namespace BriveVia.Device.Scene
 		/// </summary>
 		public int? AnimeStart_Move(int delay, Unit unit, int humanPlayingAsPlayerID, Cache cache)
 		{
-			Lo.g(new object[] { "AnimeStart_Move", delay, unit });
-			int? timeOtherShouldActivate = null;
+			Lo.g("AnimeStart_Move", delay, unit);
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
-            Lo.g(new object[] { "AnimeStart_Move", "go=", go });
+            Lo.g("AnimeStart_Move", "go=", go);
             bool canSee = true;
             // Own units count as visible. For others, visibility decides whether the camera
             // follows the move.
@@ -1165,7 +1161,7 @@ namespace BriveVia.Device.Scene
             Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeAction);
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-2, out animationSeq); }
+            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Move, out animationSeq); }
 
             MovementAnimation(a);
 
@@ -1176,15 +1172,15 @@ namespace BriveVia.Device.Scene
 			{
 				foreach (AnimationWithLengths step in animationSeq)
 				{
-                    AnimationWithLengths AWL = new AnimationWithLengths();
-                    AWL.Duration = UH.FramesInSeconds(step.Duration); //default FPS is 100
-                    AWL.SpecialEffect = step.SpecialEffect;
-                    AWL.Action = step.Action;
-                    AWL.Traveler = null;
-                    AWL.AnimationModels = step.AnimationModels;
+                    AnimationWithLengths newStep = new AnimationWithLengths();
+                    newStep.Duration = UH.FramesInSeconds(step.Duration); //default FPS is 100
+                    newStep.SpecialEffect = step.SpecialEffect;
+                    newStep.Action = step.Action;
+                    newStep.Traveler = null;
+                    newStep.AnimationModels = step.AnimationModels;
 					if (step.Traveler != null)
 					{
-                        AWL.Traveler = new Travel()
+                        newStep.Traveler = new Travel()
 						{
 							ToDestination = step.Traveler.ToDestination,
 							ToOrigin = step.Traveler.ToOrigin,
@@ -1192,13 +1188,12 @@ namespace BriveVia.Device.Scene
 							UseParabola = step.Traveler.UseParabola
 						};
 					}
-                    a.RemainingAnimations.Add(AWL);
+                    a.RemainingAnimations.Add(newStep);
 					if (!step.DontCountTowardDelay) { timeAnimationTakes += UH.FramesInSeconds(step.Duration); } //default FPS is 100
 				}
 			}
 			AnimeNext(a, cache);
-			timeOtherShouldActivate = (int)UH.FramesInSeconds(0.25f);
-			return timeOtherShouldActivate;
+			return UH.FramesInSeconds(0.25f);
 		}
         /// <summary>
         /// Flies a missile object from origin to target using the shared missile table (key
@@ -1206,7 +1201,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public int? AnimeStart_Missile(int delay, UnityEngine.GameObject missile, UnityEngine.Vector3 origin, UnityEngine.Vector3 target, int? attackID, int humanPlayingAsPlayerID, Cache cache, out int? timeGetHitShouldActivate)
         {
-            Lo.g(new object[] { "AnimeStart_Missile", delay });
+            Lo.g("AnimeStart_Missile", delay);
             timeGetHitShouldActivate = null;
             AnimeOptions a = new AnimeOptions
             {
@@ -1232,7 +1227,7 @@ namespace BriveVia.Device.Scene
             Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(MissileKey, out animationsByAnimeAction);
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue(-3, out animationSeq); }
+            if (animationsByAnimeAction != null) { animationsByAnimeAction.TryGetValue((int)Actions.Missile, out animationSeq); }
 
             MovementAnimation(a);
 
@@ -1245,7 +1240,7 @@ namespace BriveVia.Device.Scene
                 {
                     // Missile steps play at twice their stored length.
                     int framesInSeconds = UH.FramesInSeconds(step.Duration * 2); //default FPS is 100
-                    AnimationWithLengths a1 = new AnimationWithLengths()
+                    AnimationWithLengths newStep = new AnimationWithLengths()
                     {
                         Duration = framesInSeconds,
                         SpecialEffect = step.SpecialEffect,
@@ -1255,7 +1250,7 @@ namespace BriveVia.Device.Scene
                     };
                     if (step.Traveler != null)
                     {
-                        a1.Traveler = new Travel()
+                        newStep.Traveler = new Travel()
                         {
                             ToDestination = step.Traveler.ToDestination,
                             ToOrigin = step.Traveler.ToOrigin,
@@ -1263,7 +1258,7 @@ namespace BriveVia.Device.Scene
                             UseParabola = step.Traveler.UseParabola
                         };
                     }
-                    a.RemainingAnimations.Add(a1);
+                    a.RemainingAnimations.Add(newStep);
                     if (!step.DontCountTowardDelay)
                     {
                         timeAnimationTakes += framesInSeconds;
@@ -1287,7 +1282,7 @@ namespace BriveVia.Device.Scene
         /// </summary>
         public int? AnimeStart_Death(int delay, Unit unit, int humanPlayingAsPlayerID, int opponentPlayingAsPlayerID, Cache cache)
         {
-            Lo.g(new object[] { "1.AnimeStart_Death", "delay=",delay, "unit=",unit});
+            Lo.g("1.AnimeStart_Death", "delay=",delay, "unit=",unit);
             int? timeOtherShouldActivate = null;
             UnityEngine.GameObject go = UH.FindUnitModel(unit);
             AnimeOptions a = new AnimeOptions()
@@ -1314,12 +1309,12 @@ namespace BriveVia.Device.Scene
             RemoveExpiredAnimations_Death(unit.UnitID);
 
 
-            Dictionary<int, List<AnimationWithLengths>> animationsByAnimeActionS = null;
+            Dictionary<int, List<AnimationWithLengths>> animationsByAnimeAction = null;
             if (a.Unit != null) {
-            MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeActionS); }
+            MasterByArchetypeIDByAnimeActionWithListInOrder.TryGetValue(a.Unit.ArchetypeID, out animationsByAnimeAction); }
             List<AnimationWithLengths> animationSeq = null;
-            if (animationsByAnimeActionS != null) {
-            animationsByAnimeActionS.TryGetValue(-8, out animationSeq); }
+            if (animationsByAnimeAction != null) {
+            animationsByAnimeAction.TryGetValue((int)Actions.Death, out animationSeq); }
             if (SettingsVelrevia.ShowFighting) { a.RemainingAnimations.Add(new AnimationWithLengths() { Duration = delay, SpecialEffect = null, Action = null, Traveler = null }); }
             timeOtherShouldActivate=0;
             if (animationSeq!=null)
