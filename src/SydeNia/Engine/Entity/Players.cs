@@ -14,7 +14,7 @@ namespace SydeNia.Engine.Entity
 		private static object Lock = new Object();
 
 		/// <summary>
-		/// Startegies.Human must already be initialised when this runs. Static field initialisers
+		/// Strategies.Human must already be initialised when this runs. Static field initialisers
 		/// in another class run before that class's fields are first used, so here it is non-null.
 		/// </summary>
 		public static Player Player1 = new Player()
@@ -22,7 +22,7 @@ namespace SydeNia.Engine.Entity
 			IsComputer = false,
 			Name = "Player1",
 			PlayerID = 1,
-			Strat = Startegies.Human,
+			Strat = Strategies.Human,
 			WorldGamerID = new Guid?(),
 			Color = TeamColor.Red,
 		};
@@ -32,7 +32,7 @@ namespace SydeNia.Engine.Entity
 			IsComputer = true,
 			Name = "Player2",
 			PlayerID = 2,
-			Strat = Startegies.Neutral,
+			Strat = Strategies.Neutral,
 			WorldGamerID = new Guid?(),
 			Color = TeamColor.Blue,
 		};

@@ -69,7 +69,7 @@ namespace SydeNia.Engine.Host
 
             // Passes a null map. A real map arrives later through SetupMap, SetMap or
             // SetupSinglePlayerGame.
-            WGame = new Selbemex(this.Level, 1, 1, archetypesMaxCountAllowed, Archetypes.ArchetypesByID, Effects.EffectsByID, Attacks.AttacksByID, Alignments.AlignmentTypesByID, TerrainTypes.TerrainTypesByID, Elements.ElementsByID, Startegies.StartegiesByID, Players.PlayersByID, null, Victory, VictoryOptID, 31f, DWESS.MaxMovementAnArchetypeCanTake, seed);
+            WGame = new Selbemex(this.Level, 1, 1, archetypesMaxCountAllowed, Archetypes.ArchetypesByID, Effects.EffectsByID, Attacks.AttacksByID, Alignments.AlignmentTypesByID, TerrainTypes.TerrainTypesByID, Elements.ElementsByID, Strategies.StrategiesByID, Players.PlayersByID, null, Victory, VictoryOptID, 31f, DWESS.MaxMovementAnArchetypeCanTake, seed);
 		}
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace SydeNia.Engine.Host
 
             // Victory and VictoryOptID are read at this point. VictorySetup must therefore run
             // before this method for the chosen victory rules to apply.
-            WGame = new Selbemex(level, 1, 1, archetypesMaxCountAllowed, Archetypes.ArchetypesByID, Effects.EffectsByID, Attacks.AttacksByID, Alignments.AlignmentTypesByID, TerrainTypes.TerrainTypesByID, Elements.ElementsByID, Startegies.StartegiesByID, Players.PlayersByID, mc, Victory, VictoryOptID, 31f, DWESS.MaxMovementAnArchetypeCanTake, seed);
+            WGame = new Selbemex(level, 1, 1, archetypesMaxCountAllowed, Archetypes.ArchetypesByID, Effects.EffectsByID, Attacks.AttacksByID, Alignments.AlignmentTypesByID, TerrainTypes.TerrainTypesByID, Elements.ElementsByID, Strategies.StrategiesByID, Players.PlayersByID, mc, Victory, VictoryOptID, 31f, DWESS.MaxMovementAnArchetypeCanTake, seed);
 			// Both players are registered only after the engine exists. The human is set up first,
 			// then the opponent.
 			WGame.SetupPlayer(PlayingAsHuman);
