@@ -118,10 +118,10 @@ namespace SydeNia.Engine.Host
 			BriveVia.Engine.Constant.WESS.TeamColor opponentColor = TeamColor.Green;
 			// Picks the opponent colour from the three colours that are not the human's. Any human
 			// colour not listed falls into the first branch, which treats the human as Blue.
-			int idx1 = this.Ranz.RandBetweenInclusive(1, 3);
+			int pick = this.Ranz.RandBetweenInclusive(1, 3);
 			switch (playingAsHumanColor) {
 			default:
-			        switch (idx1)
+			        switch (pick)
 			        {
 			            case 1:
 			                opponentColor = TeamColor.Green;
@@ -138,7 +138,7 @@ namespace SydeNia.Engine.Host
 			        }
 			        break;
 			    case TeamColor.Red:
-			        switch (idx1)
+			        switch (pick)
 			        {
 			            case 1:
 			                opponentColor = TeamColor.Green;
@@ -155,7 +155,7 @@ namespace SydeNia.Engine.Host
 			        }
                     break;
                 case TeamColor.Yellow:
-                    switch (idx1)
+                    switch (pick)
                     {
                         case 1:
                             opponentColor = TeamColor.Green;
@@ -172,7 +172,7 @@ namespace SydeNia.Engine.Host
                     }
                     break;
                 case TeamColor.Green:
-                    switch (idx1)
+                    switch (pick)
                     {
                         case 1:
                             opponentColor = TeamColor.Blue;
@@ -184,7 +184,7 @@ namespace SydeNia.Engine.Host
                             opponentColor = TeamColor.Yellow;
                             break;
                         default:
-                            // This inner default is unreachable while idx1 stays within 1..3. Its
+                            // This inner default is unreachable while pick stays within 1..3. Its
                             // colour would clash with a Green human.
                             opponentColor = TeamColor.Green;
                             break;
@@ -298,9 +298,9 @@ namespace SydeNia.Engine.Host
 		}
 		
 		public void SetMap(){
-			MapDataNormal n2k = new MapDataNormal ();
-			n2k.Load ();
-			WGame.SetMap(n2k);
+			MapDataNormal map = new MapDataNormal ();
+			map.Load ();
+			WGame.SetMap(map);
 		}
 
 		public Dictionary<int,Unit> GetUnitsForPlayer(int playerID){
