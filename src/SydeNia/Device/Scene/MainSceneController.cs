@@ -25,6 +25,7 @@ using WWWState = BriveVia.Engine.Constant.WESS.WWWState;
 using AttackerWithVictims = BriveVia.Engine.Constant.WESS.AttackerWithVictims;
 using ConstantStrings = SydeNia.Engine.Constant.CKE.ConstantStrings;
 using VictoryType = SydeNia.Engine.Entity.Victories.VictoryType;
+using Actions = BriveVia.Engine.Entity.Anime.Actions;
 
 namespace SydeNia.Device.Scene
 {
@@ -271,61 +272,61 @@ namespace SydeNia.Device.Scene
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID] = new Dictionary<int, AudioClip>();
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID] = new Dictionary<int, AudioClip>();
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-2] = AudDragonMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-12] = AudDragonGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.Move] = AudDragonMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.GetHit] = AudDragonGetHit;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][SydeNia.Engine.Entity.Attacks.DragonBite.AttackID] = AudDragonBite;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][SydeNia.Engine.Entity.Attacks.DragonFireball.AttackID] = AudDragonFireball;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-6] = AudDragonBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.Buffed] = AudDragonBuffed;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-2] = AudBishopMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-12] = AudBishopGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.Move] = AudBishopMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.GetHit] = AudBishopGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.BishopFrostball.AttackID] = AudBishopFrostball;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenBishopStaff.AttackID] = AudStaff;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.BishopFrostball.AttackID] = AudBishopFrostball;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-6] = AudBishopBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.Buffed] = AudBishopBuffed;
 
 
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-2] = AudRookMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-12] = AudRookGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.Move] = AudRookMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.GetHit] = AudRookGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][SydeNia.Engine.Entity.Attacks.RookSword.AttackID] = AudSword;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][SydeNia.Engine.Entity.Attacks.RookShieldBash.AttackID] = AudRookShieldBash;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-6]=AudRookBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.Buffed]=AudRookBuffed;
 
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-2] = AudPawnFootMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-12] = AudPawnFootGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.Move] = AudPawnFootMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.GetHit] = AudPawnFootGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][SydeNia.Engine.Entity.Attacks.FootSword.AttackID] = AudSword;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-6]=AudPawnFootBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.Buffed]=AudPawnFootBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-2] = AudQueenMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.Move] = AudQueenMove;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenHeal.AttackID] = AudQueenHeal;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-12] = AudQueenGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.GetHit] = AudQueenGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenBishopStaff.AttackID] = AudStaff;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-6]=AudQueenBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.Buffed]=AudQueenBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-2] = AudKnightMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-12] = AudKnightGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.Move] = AudKnightMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.GetHit] = AudKnightGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][SydeNia.Engine.Entity.Attacks.KnightSword.AttackID] = AudSword;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][SydeNia.Engine.Entity.Attacks.KnightCharge.AttackID] = AudKnightCharge;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-6]=AudKnightBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.Buffed]=AudKnightBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-2] = AudPawnArcherMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-12] = AudPawnArcherGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.Move] = AudPawnArcherMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.GetHit] = AudPawnArcherGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][SydeNia.Engine.Entity.Attacks.PawnArcherBowshot.AttackID] = AudPawnArcherBow;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-6]=AudPawnArcherBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.Buffed]=AudPawnArcherBuffed;
 
                 Reset();
             }
