@@ -192,7 +192,7 @@ namespace SydeNia.Device.Scene
         public string VictoryTypeString = string.Empty;
         TeamColor Player1Color = TeamColor.Red;
         Strat ComputerStrategy;
-        Randomizer Ranz = new Randomizer(DateTime.Now.Millisecond);
+        Randomizer Rand = new Randomizer(DateTime.Now.Millisecond);
 
         SettingsCalledBy SettingCalledBy = SettingsCalledBy.Menu;
         bool CreditScrollOn = false;
@@ -629,7 +629,7 @@ namespace SydeNia.Device.Scene
 
                 // In a solo game either side may start, with a 1-in-2 chance each. The tutorial
                 // always lets the human start so its scripted steps line up.
-                int turn = Ranz.RandBetweenInclusive(1, 2);
+                int turn = Rand.RandBetweenInclusive(1, 2);
                 if (ESS.TutorialOn)
                     turn = 1;
                 Lo.g("StartNewGame", turn);
@@ -1592,10 +1592,10 @@ namespace SydeNia.Device.Scene
 
             foreach (UnitsAndTerrainSerializable.UnitSerializable unit in uat.UnitSerialized)
             {
-                BriveVia.Engine.Entity.Archetype att = Engine.Entity.Archetypes.ArchetypesByID[unit.ArchetypeID];
+                BriveVia.Engine.Entity.Archetype archetype = Engine.Entity.Archetypes.ArchetypesByID[unit.ArchetypeID];
                 BriveVia.Engine.Entity.Unit u=null;
 
-                int SoundCount;
+                int numberLeft;
 
                 if (fromLoadGame)
                 {
@@ -1619,17 +1619,17 @@ namespace SydeNia.Device.Scene
                 {
                     // Units from an online opponent are created with their sent UnitID plus 100,
                     // so unit 3 becomes 103. Units from a saved game keep their stored IDs.
-                    u = KD.GameControl.CreateUnitAtPosition(unit.UnitID + 100, att, KD.GameControl.Cached.Map.BlocksByBlockID[unit.LocationBlockID], player, unit.Alive == 1, out SoundCount);
+                    u = KD.GameControl.CreateUnitAtPosition(unit.UnitID + 100, archetype, KD.GameControl.Cached.Map.BlocksByBlockID[unit.LocationBlockID], player, unit.Alive == 1, out numberLeft);
                 }
 
                 // Only living units are placed on the board and get HP and mana bars.
                 if (unit.Alive == 1)
                 {
 
-                    Archetype ue = Engine.Entity.Archetypes.ArchetypesByID[u.ArchetypeID];
+                    Archetype unitArchetype = Engine.Entity.Archetypes.ArchetypesByID[u.ArchetypeID];
 
 
-                    KD.MapDisplayControl.PlaceUnitAtPointForUnitPlacementPhase(ue, u.Location, true, u.UnitID, direction, player);
+                    KD.MapDisplayControl.PlaceUnitAtPointForUnitPlacementPhase(unitArchetype, u.Location, true, u.UnitID, direction, player);
                     KD.UnitAnimation.DrawHPMana(u,0,0,0,KD.GameControl.PlayingAsHuman.PlayerID,KD.GameControl.Cached);
                 }
             }
@@ -1638,9 +1638,9 @@ namespace SydeNia.Device.Scene
             foreach (UnitsAndTerrainSerializable.TerrainSimple ct in uat.CustomTerrains)
             {
                 Lo.g("ct.TerrainID=",ct.TerrainID, "ct.Blocked=",ct.Blocked.ToString());
-                BriveVia.Engine.Entity.Block bb = KD.GameControl.Cached.Map.BlocksByBlockID[ct.Blocked.BlockID];
+                BriveVia.Engine.Entity.Block block = KD.GameControl.Cached.Map.BlocksByBlockID[ct.Blocked.BlockID];
                 BriveVia.Engine.Entity.TerrainType tt = Engine.Entity.TerrainTypes.TerrainTypesByID[ct.TerrainID];
-                KD.MapDisplayControl.SetTerrainType(bb, tt);
+                KD.MapDisplayControl.SetTerrainType(block, tt);
             }
 
             // Setup received from the network moves on to starting the game. A loaded game sets
@@ -1699,9 +1699,9 @@ namespace SydeNia.Device.Scene
             // "GridBlock42" gives 42. A suffix that is not a plain integer makes Convert throw,
             // and Update catches that and quits the application. The ID must also be a key in
             // BlocksByBlockID, or the lookup throws.
-            int x = Convert.ToInt32(click.Substring(9));
-            Lo.g("GridWasClicked", x);
-            return (KD.GameControl.Cached.Map.BlocksByBlockID[x]);
+            int blockID = Convert.ToInt32(click.Substring(9));
+            Lo.g("GridWasClicked", blockID);
+            return (KD.GameControl.Cached.Map.BlocksByBlockID[blockID]);
         }
 
         /// <summary>
