@@ -244,9 +244,9 @@ namespace SydeNia.Device.Scene
 				go.transform.parent = transform;
 				// The collider is removed from the preview so it does not take clicks meant for
 				// the real tile underneath.
-				var hh = go.GetComponentInChildren<Collider>();
-				if (hh != null)
-					GameObject.Destroy(hh);
+				var previewCollider = go.GetComponentInChildren<Collider>();
+				if (previewCollider != null)
+					GameObject.Destroy(previewCollider);
 				
 				this.TempTerrain = go; 
 			}
@@ -257,53 +257,53 @@ namespace SydeNia.Device.Scene
 		{
 			GameObject model = null;
 			
-			var ID = 0;
+			var colorIndex = 0;
 			// Colours outside the four known ones fall back to index 0, the red models.
 			switch(player.Color)
 			{
 			case TeamColor.Red:
 			default:
-				ID = 0;
+				colorIndex = 0;
 			break;
 			case TeamColor.Blue:
-				ID = 1;
+				colorIndex = 1;
 			break;
 			case TeamColor.Green:
-				ID = 2;
+				colorIndex = 2;
 			break;
 			case TeamColor.Yellow:
-				ID = 3;
+				colorIndex = 3;
 			break;
 				
 			}
 			
 			if(archetype.ArchetypeID == Archetypes.PawnFootSoldier.ArchetypeID)
 			{
-				model = this.ModelPawnFootSoldiers_RBGY[ID];
+				model = this.ModelPawnFootSoldiers_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.Rook.ArchetypeID)
 			{
-				model = this.ModelRookKnights_RBGY[ID];
+				model = this.ModelRookKnights_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.PawnArcher.ArchetypeID)
 			{
-				model = this.ModelPawnArchers_RBGY[ID];
+				model = this.ModelPawnArchers_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.Queen.ArchetypeID)
 			{
-				model = this.ModelQueens_RBGY[ID];
+				model = this.ModelQueens_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.Bishop.ArchetypeID)
 			{
-				model = this.ModelBishops_RBGY[ID];
+				model = this.ModelBishops_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.Knight.ArchetypeID)
 			{
-				model = this.ModelKnights_RBGY[ID];
+				model = this.ModelKnights_RBGY[colorIndex];
 			}
 			else if(archetype.ArchetypeID == Archetypes.Dragonknight.ArchetypeID)
 			{
-				model = this.ModelDragonknights_RBGY[ID];
+				model = this.ModelDragonknights_RBGY[colorIndex];
 			}
 			
 			// Archetypes with no model here are placed as nothing at all and get no halo.
@@ -376,18 +376,18 @@ namespace SydeNia.Device.Scene
 		public void EraseTempAtPoint(Block p)
 		{
 			// The block p is ignored and any temporary unit is erased.
-			var cube = GameObject.Find("HUDSelected");
-			if(cube != null)
-				GameObject.Destroy(cube);
+			var tempUnit = GameObject.Find("HUDSelected");
+			if(tempUnit != null)
+				GameObject.Destroy(tempUnit);
 		}
 		
 		public void EraseTempUnit()
 		{
 			// cleans up temp units - not perm units
 			
-			var cube = GameObject.Find("HUDSelected");
-			if(cube != null)
-				GameObject.Destroy(cube);
+			var tempUnit = GameObject.Find("HUDSelected");
+			if(tempUnit != null)
+				GameObject.Destroy(tempUnit);
 		}
 		
 		public void SquareSelectable(Block p)
