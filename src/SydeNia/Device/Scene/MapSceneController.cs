@@ -438,7 +438,7 @@ namespace SydeNia.Device.Scene
 			
 				var model = this.TerrainModelsByBlockID[b.BlockID];
 				var border = model.transform.FindChild("Box/North");
-				var c = (Component[])border.GetComponentsInChildren(typeof(MeshRenderer));
+				var c = border.GetComponentsInChildren(typeof(MeshRenderer));
 				MeshRenderer m;
 				if(c.Length > 0){
 					m =(MeshRenderer)c[0];
@@ -449,21 +449,21 @@ namespace SydeNia.Device.Scene
 				}
 			
 				border = model.transform.FindChild("Box/South");
-				c = (Component[])border.GetComponentsInChildren(typeof(MeshRenderer));
+				c = border.GetComponentsInChildren(typeof(MeshRenderer));
 				if(c.Length > 0){
 					m =(MeshRenderer)c[0];
 					m.materials = mat;
 				}
 				
 				border = model.transform.FindChild("Box/East");
-				c = (Component[])border.GetComponentsInChildren(typeof(MeshRenderer));
+				c = border.GetComponentsInChildren(typeof(MeshRenderer));
 				if(c.Length > 0){
 					m =(MeshRenderer)c[0];
 					m.materials = mat;
 				}
 				
 				border = model.transform.FindChild("Box/West");
-				c = (Component[])border.GetComponentsInChildren(typeof(MeshRenderer));
+				c = border.GetComponentsInChildren(typeof(MeshRenderer));
 				if(c.Length > 0){
 					m =(MeshRenderer)c[0];
 					m.materials = mat;
