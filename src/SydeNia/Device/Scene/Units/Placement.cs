@@ -118,50 +118,50 @@ namespace SydeNia.Device.Scene.Units
         public bool UnitSelectorClicked(string click)
         {
             Archetype archetype = null;
-            Image o = null;
+            Image image = null;
             bool isNull = false;
             HUDButtonClickedEvent hudbce = null;
             switch (click)
             {
                 case "USBear":
                     archetype = Archetypes.PawnFootSoldier;
-                    o = this.USBear;
+                    image = this.USBear;
                     hudbce = HUDBear;
                     break;
 
                 case "USWulver":
                     archetype = Archetypes.Rook;
-                    o = this.USWulver;
+                    image = this.USWulver;
                     hudbce = HUDWulver;
                     break;
 
                 case "USUnicorn":
                     archetype = Archetypes.Queen;
-                    o = this.USUnicorn;
+                    image = this.USUnicorn;
                     hudbce = HUDUnicorn;
                     break;
 
                 case "USElephant":
                     archetype = Archetypes.Knight;
-                    o = this.USElephant;
+                    image = this.USElephant;
                     hudbce = HUDElephant;
                     break;
 
                 case "USEagle":
                     archetype = Archetypes.PawnArcher;
-                    o = this.USEagle;
+                    image = this.USEagle;
                     hudbce = HUDEagle;
                     break;
 
                 case "USDragon":
                     archetype = Archetypes.Dragonknight;
-                    o = this.USDragon;
+                    image = this.USDragon;
                     hudbce = HUDDragon;
                     break;
 
                 case "USWyvren":
                     archetype = Archetypes.Bishop;
-                    o = this.USWyvren;
+                    image = this.USWyvren;
                     hudbce = HUDWyvren;
                     break;
 
@@ -170,13 +170,13 @@ namespace SydeNia.Device.Scene.Units
                     isNull = true;
                     break;
             }
-            if(archetype == null || o == null)
+            if(archetype == null || image == null)
             {
                 return false;
             }
             // Auto-deploy is hidden once a single unit is chosen by hand.
             this.AutoDeployButton.SetActive(false);
-            Lo.g("UnitSelectorClicked", archetype, o);
+            Lo.g("UnitSelectorClicked", archetype, image);
             // Only one button is highlighted at a time; the previous one is reset before the new
             // one turns green.
             if (this.PrevHUD != null)
@@ -191,7 +191,7 @@ namespace SydeNia.Device.Scene.Units
             if (this.CurrentSelectedAnimal == null || this.CurrentSelectedAnimal != archetype)
             {
                 this.CurrentSelectedAnimal = archetype;
-                this.CurrentSelectedTN = o;
+                this.CurrentSelectedTN = image;
                 this.SetupUnitSelector(archetype, KD.GameControl.PlayingAsHuman);
                 this.CurrentUnitPlacingMode = UnitPlacingMode.Chosen;
             }
@@ -209,7 +209,7 @@ namespace SydeNia.Device.Scene.Units
             List<DeployFormation> p1, p2;
             KD.GameControl.GetUnitForms(KD.WWW.GameOn, KD.WWW.Master, out p1, out p2);
 
-            int placementError;
+            int numberLeft;
             List<DeployFormation> bothDF = new List<DeployFormation>();
             bothDF.AddRange(p1);
             bothDF.AddRange(p2);
@@ -217,7 +217,7 @@ namespace SydeNia.Device.Scene.Units
             {
                 // The unit is used without a null check, so a formation entry that fails placement
                 // throws here.
-                Unit u = KD.GameControl.CreateUnitAtPosition(null, df.Arche, df.Block, df.Player, true, out placementError);
+                Unit u = KD.GameControl.CreateUnitAtPosition(null, df.Arche, df.Block, df.Player, true, out numberLeft);
                 ESS.Direction dir = ESS.Direction.N;
                 if (df.Player.PlayerID == Players.Player2.PlayerID)
                 {
@@ -310,8 +310,8 @@ namespace SydeNia.Device.Scene.Units
             {
                 return false;
             }
-            int placementError;
-            Unit u = KD.GameControl.CreateUnitAtPosition(null, this.SettingArchetype, b, this.SettingForPlayer, true, out placementError);
+            int numberLeft;
+            Unit u = KD.GameControl.CreateUnitAtPosition(null, this.SettingArchetype, b, this.SettingForPlayer, true, out numberLeft);
             KD.MapDisplayControl.EraseTempUnit();
             ESS.Direction dir = ESS.Direction.N;
             if(this.SettingForPlayer.PlayerID == Players.Player2.PlayerID)
