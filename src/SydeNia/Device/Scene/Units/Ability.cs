@@ -861,7 +861,7 @@ namespace SydeNia.Device.Scene.Units
 
 			// there are 4 possible choices that could have been chosen, 3 from abilities, 1 from move.
 			HUDButtonClickedEvent HUDButton = HUAMove;
-			HUDButtonClickedEvent HUDButton_Height_Replacemenet = HUAMove;
+			HUDButtonClickedEvent HUDButtonToHighlight = HUAMove;
 			// "TNActMove" is accepted without a lookup and keeps HUAMove. Any other name must be
 			// one stored by ShowUnitAbilities, otherwise the click is ignored.
 			if (click != "TNActMove" && !ActiveHBCE.TryGetValue(click, out HUDButton))
@@ -876,25 +876,25 @@ namespace SydeNia.Device.Scene.Units
 					HUAMove.ResetBack();
 					HUA2.ResetBack();
 					HUA3.ResetBack();
-					HUDButton_Height_Replacemenet = HUA1;
+					HUDButtonToHighlight = HUA1;
 					break;
 				case "TNAct2":
 					HUAMove.ResetBack();
 					HUA1.ResetBack();
 					HUA3.ResetBack();
-					HUDButton_Height_Replacemenet = HUA2;
+					HUDButtonToHighlight = HUA2;
 					break;
 				case "TNAct3":
 					HUAMove.ResetBack();
 					HUA1.ResetBack();
 					HUA2.ResetBack();
-					HUDButton_Height_Replacemenet = HUA3;
+					HUDButtonToHighlight = HUA3;
 					break;
 				case "TNActMove":
 					HUA1.ResetBack();
 					HUA2.ResetBack();
 					HUA3.ResetBack();
-					HUDButton_Height_Replacemenet = HUAMove;
+					HUDButtonToHighlight = HUAMove;
 					break;
 			}
 			ThumbnailType tntToUse;
@@ -962,17 +962,17 @@ namespace SydeNia.Device.Scene.Units
 			// with some mana is not compared against the cost here.
 			if (attackToUse.ManaCost > 0 && ChosenUnit.ManaPoints <= 0)
 			{
-				if (HUDButton_Height_Replacemenet != null)
+				if (HUDButtonToHighlight != null)
 				{
-					HUDButton_Height_Replacemenet.BackColor(HUDButtonClickedEvent.Red);
+					HUDButtonToHighlight.BackColor(HUDButtonClickedEvent.Red);
 				}
 				AttackingWith = null;
 				GameText.text = "Not enough mana!";
 				return;
 			}
-			if (HUDButton_Height_Replacemenet != null)
+			if (HUDButtonToHighlight != null)
 			{
-				HUDButton_Height_Replacemenet.BackColor(HUDButtonClickedEvent.Green);
+				HUDButtonToHighlight.BackColor(HUDButtonClickedEvent.Green);
 			}
 			// Only after these checks is the ability armed and the mode switched, so the next
 			// square click is treated as its target.
