@@ -236,9 +236,9 @@ namespace SydeNia.Device.Business
 				Unit u0 = KD.GameControl.GetUnit(0);
 				Block b34 = KD.GameControl.Cached.Map.BlocksByBlockID[34];
 				List<WESS.OtherUnitsAffected> oua = new List<WESS.OtherUnitsAffected> { new WESS.OtherUnitsAffected() { AttackedBy = Engine.Entity.Attacks.DragonFireball } };
-				int? fre;
-				KD.UnitAnimation.AnimeStart_Attack(0,u0,Engine.Entity.Attacks.DragonFireball.AttackID, b34.ToVector3, false, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached, out fre);
-				KD.UnitAnimation.AnimateOthersAttacked(u0, b34, oua, fre, Engine.Entity.Attacks.DragonFireball, 5f, 100f, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.PlayingAsOpponent.PlayerID, KD.GameControl.Cached);
+				int? timeGetHitShouldActivate;
+				KD.UnitAnimation.AnimeStart_Attack(0,u0,Engine.Entity.Attacks.DragonFireball.AttackID, b34.ToVector3, false, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.Cached, out timeGetHitShouldActivate);
+				KD.UnitAnimation.AnimateOthersAttacked(u0, b34, oua, timeGetHitShouldActivate, Engine.Entity.Attacks.DragonFireball, 5f, 100f, KD.GameControl.PlayingAsHuman.PlayerID, KD.GameControl.PlayingAsOpponent.PlayerID, KD.GameControl.Cached);
 				break;
 			}
 		}
