@@ -234,7 +234,6 @@ namespace SydeNia.Device.Scene.Units
             {
                 case BriveVia.Engine.Entity.Anime.SpecialEffects.Fireball:
                     position = aa.Origin.Value;
-                    position = new UnityEngine.Vector3(position.x, position.y, position.z);
 
                     // Between maps the distance onto choice 1 or 2. Any other result falls to the
                     // two-tile effect.
@@ -256,7 +255,6 @@ namespace SydeNia.Device.Scene.Units
                     break;
                 case BriveVia.Engine.Entity.Anime.SpecialEffects.Frostball:
                     position = aa.Origin.Value;
-                    position = new UnityEngine.Vector3(position.x, position.y, position.z);
 
                     switch (BriveVia.Engine.Constant.WESS.Math.Between(
                             aa.Distance, 0.11f, 3f,
