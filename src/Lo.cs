@@ -48,8 +48,7 @@ public static class Lo
         }
         // An argument whose text contains braces is safe here because only the generated pattern
         // is parsed as a format.
-        var finalOut = string.Format(sb.ToString(), args);
-        return finalOut;
+        return string.Format(sb.ToString(), args);
     }
 
     private static void SetupStreamer()
