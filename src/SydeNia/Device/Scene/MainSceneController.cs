@@ -25,6 +25,7 @@ using WWWState = BriveVia.Engine.Constant.WESS.WWWState;
 using AttackerWithVictims = BriveVia.Engine.Constant.WESS.AttackerWithVictims;
 using ConstantStrings = SydeNia.Engine.Constant.CKE.ConstantStrings;
 using VictoryType = SydeNia.Engine.Entity.Victories.VictoryType;
+using Actions = BriveVia.Engine.Entity.Anime.Actions;
 
 namespace SydeNia.Device.Scene
 {
@@ -191,7 +192,7 @@ namespace SydeNia.Device.Scene
         public string VictoryTypeString = string.Empty;
         TeamColor Player1Color = TeamColor.Red;
         Strat ComputerStrategy;
-        Randomizer Ranz = new Randomizer(DateTime.Now.Millisecond);
+        Randomizer Rand = new Randomizer(DateTime.Now.Millisecond);
 
         SettingsCalledBy SettingCalledBy = SettingsCalledBy.Menu;
         bool CreditScrollOn = false;
@@ -271,61 +272,61 @@ namespace SydeNia.Device.Scene
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID] = new Dictionary<int, AudioClip>();
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID] = new Dictionary<int, AudioClip>();
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-2] = AudDragonMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-12] = AudDragonGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.Move] = AudDragonMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.GetHit] = AudDragonGetHit;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][SydeNia.Engine.Entity.Attacks.DragonBite.AttackID] = AudDragonBite;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][SydeNia.Engine.Entity.Attacks.DragonFireball.AttackID] = AudDragonFireball;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][-6] = AudDragonBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Dragonknight.ArchetypeID][(int)Actions.Buffed] = AudDragonBuffed;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-2] = AudBishopMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-12] = AudBishopGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.Move] = AudBishopMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.GetHit] = AudBishopGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.BishopFrostball.AttackID] = AudBishopFrostball;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenBishopStaff.AttackID] = AudStaff;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][SydeNia.Engine.Entity.Attacks.BishopFrostball.AttackID] = AudBishopFrostball;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][-6] = AudBishopBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Bishop.ArchetypeID][(int)Actions.Buffed] = AudBishopBuffed;
 
 
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-2] = AudRookMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-12] = AudRookGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.Move] = AudRookMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.GetHit] = AudRookGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][SydeNia.Engine.Entity.Attacks.RookSword.AttackID] = AudSword;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][SydeNia.Engine.Entity.Attacks.RookShieldBash.AttackID] = AudRookShieldBash;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][-6]=AudRookBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Rook.ArchetypeID][(int)Actions.Buffed]=AudRookBuffed;
 
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-2] = AudPawnFootMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-12] = AudPawnFootGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.Move] = AudPawnFootMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.GetHit] = AudPawnFootGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][SydeNia.Engine.Entity.Attacks.FootSword.AttackID] = AudSword;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][-6]=AudPawnFootBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnFootSoldier.ArchetypeID][(int)Actions.Buffed]=AudPawnFootBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-2] = AudQueenMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.Move] = AudQueenMove;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenHeal.AttackID] = AudQueenHeal;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-12] = AudQueenGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.GetHit] = AudQueenGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][SydeNia.Engine.Entity.Attacks.QueenBishopStaff.AttackID] = AudStaff;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][-6]=AudQueenBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Queen.ArchetypeID][(int)Actions.Buffed]=AudQueenBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-2] = AudKnightMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-12] = AudKnightGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.Move] = AudKnightMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.GetHit] = AudKnightGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][SydeNia.Engine.Entity.Attacks.KnightSword.AttackID] = AudSword;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][SydeNia.Engine.Entity.Attacks.KnightCharge.AttackID] = AudKnightCharge;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][-6]=AudKnightBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.Knight.ArchetypeID][(int)Actions.Buffed]=AudKnightBuffed;
 
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID] = new Dictionary<int, AudioClip>();
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-2] = AudPawnArcherMove;
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-12] = AudPawnArcherGetHit;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.Move] = AudPawnArcherMove;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.GetHit] = AudPawnArcherGetHit;
                 BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][SydeNia.Engine.Entity.Attacks.PawnArcherBowshot.AttackID] = AudPawnArcherBow;
 
-                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][-6]=AudPawnArcherBuffed;
+                BriveVia.Engine.Entity.Anime.AudioMasterByArchetypeIDByAnimeAction[SydeNia.Engine.Entity.Archetypes.PawnArcher.ArchetypeID][(int)Actions.Buffed]=AudPawnArcherBuffed;
 
                 Reset();
             }
@@ -628,7 +629,7 @@ namespace SydeNia.Device.Scene
 
                 // In a solo game either side may start, with a 1-in-2 chance each. The tutorial
                 // always lets the human start so its scripted steps line up.
-                int turn = Ranz.RandBetweenInclusive(1, 2);
+                int turn = Rand.RandBetweenInclusive(1, 2);
                 if (ESS.TutorialOn)
                     turn = 1;
                 Lo.g("StartNewGame", turn);
@@ -1591,10 +1592,10 @@ namespace SydeNia.Device.Scene
 
             foreach (UnitsAndTerrainSerializable.UnitSerializable unit in uat.UnitSerialized)
             {
-                BriveVia.Engine.Entity.Archetype att = Engine.Entity.Archetypes.ArchetypesByID[unit.ArchetypeID];
+                BriveVia.Engine.Entity.Archetype archetype = Engine.Entity.Archetypes.ArchetypesByID[unit.ArchetypeID];
                 BriveVia.Engine.Entity.Unit u=null;
 
-                int SoundCount;
+                int numberLeft;
 
                 if (fromLoadGame)
                 {
@@ -1618,17 +1619,17 @@ namespace SydeNia.Device.Scene
                 {
                     // Units from an online opponent are created with their sent UnitID plus 100,
                     // so unit 3 becomes 103. Units from a saved game keep their stored IDs.
-                    u = KD.GameControl.CreateUnitAtPosition(unit.UnitID + 100, att, KD.GameControl.Cached.Map.BlocksByBlockID[unit.LocationBlockID], player, unit.Alive == 1, out SoundCount);
+                    u = KD.GameControl.CreateUnitAtPosition(unit.UnitID + 100, archetype, KD.GameControl.Cached.Map.BlocksByBlockID[unit.LocationBlockID], player, unit.Alive == 1, out numberLeft);
                 }
 
                 // Only living units are placed on the board and get HP and mana bars.
                 if (unit.Alive == 1)
                 {
 
-                    Archetype ue = Engine.Entity.Archetypes.ArchetypesByID[u.ArchetypeID];
+                    Archetype unitArchetype = Engine.Entity.Archetypes.ArchetypesByID[u.ArchetypeID];
 
 
-                    KD.MapDisplayControl.PlaceUnitAtPointForUnitPlacementPhase(ue, u.Location, true, u.UnitID, direction, player);
+                    KD.MapDisplayControl.PlaceUnitAtPointForUnitPlacementPhase(unitArchetype, u.Location, true, u.UnitID, direction, player);
                     KD.UnitAnimation.DrawHPMana(u,0,0,0,KD.GameControl.PlayingAsHuman.PlayerID,KD.GameControl.Cached);
                 }
             }
@@ -1637,9 +1638,9 @@ namespace SydeNia.Device.Scene
             foreach (UnitsAndTerrainSerializable.TerrainSimple ct in uat.CustomTerrains)
             {
                 Lo.g("ct.TerrainID=",ct.TerrainID, "ct.Blocked=",ct.Blocked.ToString());
-                BriveVia.Engine.Entity.Block bb = KD.GameControl.Cached.Map.BlocksByBlockID[ct.Blocked.BlockID];
+                BriveVia.Engine.Entity.Block block = KD.GameControl.Cached.Map.BlocksByBlockID[ct.Blocked.BlockID];
                 BriveVia.Engine.Entity.TerrainType tt = Engine.Entity.TerrainTypes.TerrainTypesByID[ct.TerrainID];
-                KD.MapDisplayControl.SetTerrainType(bb, tt);
+                KD.MapDisplayControl.SetTerrainType(block, tt);
             }
 
             // Setup received from the network moves on to starting the game. A loaded game sets
@@ -1698,9 +1699,9 @@ namespace SydeNia.Device.Scene
             // "GridBlock42" gives 42. A suffix that is not a plain integer makes Convert throw,
             // and Update catches that and quits the application. The ID must also be a key in
             // BlocksByBlockID, or the lookup throws.
-            int x = Convert.ToInt32(click.Substring(9));
-            Lo.g("GridWasClicked", x);
-            return (KD.GameControl.Cached.Map.BlocksByBlockID[x]);
+            int blockID = Convert.ToInt32(click.Substring(9));
+            Lo.g("GridWasClicked", blockID);
+            return (KD.GameControl.Cached.Map.BlocksByBlockID[blockID]);
         }
 
         /// <summary>
