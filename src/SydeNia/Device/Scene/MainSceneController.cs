@@ -192,7 +192,7 @@ namespace SydeNia.Device.Scene
         public string VictoryTypeString = string.Empty;
         TeamColor Player1Color = TeamColor.Red;
         Strat ComputerStrategy;
-        Randomizer Rand = new Randomizer(DateTime.Now.Millisecond);
+        Randomizer Ranz = new Randomizer(DateTime.Now.Millisecond);
 
         SettingsCalledBy SettingCalledBy = SettingsCalledBy.Menu;
         bool CreditScrollOn = false;
@@ -629,7 +629,7 @@ namespace SydeNia.Device.Scene
 
                 // In a solo game either side may start, with a 1-in-2 chance each. The tutorial
                 // always lets the human start so its scripted steps line up.
-                int turn = Rand.RandBetweenInclusive(1, 2);
+                int turn = Ranz.RandBetweenInclusive(1, 2);
                 if (ESS.TutorialOn)
                     turn = 1;
                 Lo.g("StartNewGame", turn);
